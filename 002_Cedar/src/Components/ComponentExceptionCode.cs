@@ -1,0 +1,10 @@
+namespace Cedar.Components {
+
+	internal enum ComponentExceptionCode {
+
+		/// <summary>
+		/// Values identify component error kinds and should stay stable.
+		/// </summary>
+		SysTrayTooltipTooLong = 0,
+	}
+}
