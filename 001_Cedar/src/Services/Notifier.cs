@@ -228,7 +228,7 @@ namespace Cedar.Services
 		private static string msgPatternOperation = null;
 
 
-		private string GetDialogBoxText(INotification notification)
+		protected string GetDialogBoxText(INotification notification)
 		{
 			// Check what notification are we dealing with
 			switch (notification.NotificationType)

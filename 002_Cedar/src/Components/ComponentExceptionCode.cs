@@ -5,6 +5,6 @@ namespace Cedar.Components {
 		/// <summary>
 		/// Values identify component error kinds and should stay stable.
 		/// </summary>
-		SysTrayTooltipTooLong = 0,
+		ToolTipTooLong = 0,
 	}
 }

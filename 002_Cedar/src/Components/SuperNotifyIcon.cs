@@ -9,6 +9,7 @@ using Cedar;
 using Cedar.Reflection;
 using Cedar.Win32;
 using Cedar.Win32Plus;
+using ApiCallExt = Cedar.Win32Plus.ApiCallExt;
 
 namespace Cedar.Components
 {
