@@ -544,7 +544,7 @@ namespace Cedar.Components
         private void MakeNotificationWindow()
         {
             if (notificationWindow.Handle == IntPtr.Zero)
-                notificationWindow.CreateHandle(new CreateParams());
+                notificationWindow.CreateHandle(new CreateParams() { Caption = string.Empty });
         }
 
         private void ApplyNotification(bool fShow, ref NOTIFYICONDATA nid)
