@@ -9,6 +9,7 @@ using Cedar;
 using Cedar.Reflection;
 using Cedar.Win32;
 using Cedar.Win32Plus;
+using ApiCallExt = Cedar.Win32Plus.ApiCallExt;
 
 namespace Cedar.Components
 {
@@ -543,7 +544,7 @@ namespace Cedar.Components
         private void MakeNotificationWindow()
         {
             if (notificationWindow.Handle == IntPtr.Zero)
-                notificationWindow.CreateHandle(new CreateParams());
+                notificationWindow.CreateHandle(new CreateParams() { Caption = string.Empty });
         }
 
         private void ApplyNotification(bool fShow, ref NOTIFYICONDATA nid)
