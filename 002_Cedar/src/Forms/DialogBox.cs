@@ -1,0 +1,36 @@
+namespace Cedar.Forms {
+	using System;
+	using System.Windows.Forms;
+
+	/// <summary>
+	/// Base of the framework's dialogs: a fixed dialog, centred on its parent and kept out of the
+	/// taskbar. While it is shown it stands on DialogBoxStack, so the window manager takes it as
+	/// the owner of the next dialog and as a lock, however it was opened.
+	/// </summary>
+	public class DialogBox : Form {
+
+		public DialogBox()
+		{
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.StartPosition = FormStartPosition.CenterParent;
+			this.ShowInTaskbar = false;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+		}
+
+		/// <summary>
+		/// The dialog goes on the stack before the Load handlers run, so they already see it on top.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			DialogBoxStack.Push(this);
+			base.OnLoad(e);
+		}
+
+		protected override void OnClosed(EventArgs e)
+		{
+			DialogBoxStack.Remove(this);
+			base.OnClosed(e);
+		}
+	}
+}
