@@ -73,7 +73,7 @@ namespace Cedar.Forms {
 		{
 			try {
 				return ApplicationFwk.GetManagerOfWindows().GetModalDialogBoxOwner();
-			} catch (CedarException) {
+			} catch (CoreException) {
 				return null;
 			}
 		}
