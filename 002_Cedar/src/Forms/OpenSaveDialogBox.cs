@@ -14,7 +14,10 @@ namespace Cedar.Forms {
 		/// </summary>
 		public static bool QueryOpen(OpenFileDescription description, out string path)
 		{
-			using (OpenFileDialog dialog = CreateOpenDialog(description)) {
+			Dbg.ParameterIsNull(description, "description");
+			using (OpenFileDialog dialog = new OpenFileDialog()) {
+				SetUp(dialog, description.DefaultExt, description.Filter, description.Title);
+				dialog.CheckFileExists = description.CheckFileExists;
 				return Query(dialog, out path);
 			}
 		}
@@ -24,27 +27,12 @@ namespace Cedar.Forms {
 		/// </summary>
 		public static bool QuerySave(SaveFileDescription description, out string path)
 		{
-			using (SaveFileDialog dialog = CreateSaveDialog(description)) {
+			Dbg.ParameterIsNull(description, "description");
+			using (SaveFileDialog dialog = new SaveFileDialog()) {
+				SetUp(dialog, description.DefaultExt, description.Filter, description.Title);
+				dialog.CheckPathExists = description.CheckPathExists;
 				return Query(dialog, out path);
 			}
-		}
-
-		internal static OpenFileDialog CreateOpenDialog(OpenFileDescription description)
-		{
-			Dbg.ParameterIsNull(description, "description");
-			OpenFileDialog dialog = new OpenFileDialog();
-			SetUp(dialog, description.DefaultExt, description.Filter, description.Title);
-			dialog.CheckFileExists = description.CheckFileExists;
-			return dialog;
-		}
-
-		internal static SaveFileDialog CreateSaveDialog(SaveFileDescription description)
-		{
-			Dbg.ParameterIsNull(description, "description");
-			SaveFileDialog dialog = new SaveFileDialog();
-			SetUp(dialog, description.DefaultExt, description.Filter, description.Title);
-			dialog.CheckPathExists = description.CheckPathExists;
-			return dialog;
 		}
 
 		/// <summary>
