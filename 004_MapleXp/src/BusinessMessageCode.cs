@@ -7,7 +7,7 @@ namespace MapleXp
 	/// <summary>
 	/// Business message code.
 	/// </summary>
-	internal enum BusinessMessageCode
+	public enum BusinessMessageCode
 	{
 		/// <summary>
 		/// Incoming value: Project name

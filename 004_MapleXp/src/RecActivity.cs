@@ -70,6 +70,29 @@ namespace MapleXp
 		{
 			return GetInstanceOfHelper( vxBusiness, dataReader, QueryModeToRecMode( queryMode ) );
 		}
+
+		/// <summary>
+		/// Reads the activity columns and the names of its task and project from the row the
+		/// reader already points at.
+		/// </summary>
+		private static RecActivity GetInstanceOfHelper( VxBusiness vxBusiness, IDataReader dataReader, RecMode mode )
+		{
+			Dbg.ParameterIsNull( vxBusiness, "vxBusiness" );
+			Dbg.ParameterIsNull( dataReader, "dataReader" );
+
+			RecActivity recActivity			= new RecActivity( vxBusiness, mode );
+			recActivity.coreRecord			= new DbRecActivity();
+			recActivity.coreRecord.ACT_ID			= new Cedar.Data.Types.TpInt32( dataReader["ACT_ID"] );
+			recActivity.coreRecord.ACT_TSK_ID		= new Cedar.Data.Types.TpInt32( dataReader["ACT_TSK_ID"] );
+			recActivity.coreRecord.ACT_DESCRIPTION	= new Cedar.Data.Types.TpString( dataReader["ACT_DESCRIPTION"] );
+			recActivity.coreRecord.ACT_DT_STARTED	= new Cedar.Data.Types.TpDateTime( dataReader["ACT_DT_STARTED"] );
+			recActivity.coreRecord.ACT_DT_FINISHED	= new Cedar.Data.Types.TpDateTime( dataReader["ACT_DT_FINISHED"] );
+			recActivity.dbProjectId			= new Cedar.Data.Types.TpInt32( dataReader["PRJ_ID"] );
+			recActivity.dbProjectName		= new Cedar.Data.Types.TpString( dataReader["PRJ_NAME"] );
+			recActivity.dbTaskName			= new Cedar.Data.Types.TpString( dataReader["TSK_NAME"] );
+
+			return recActivity;
+		}
 		
 
 

@@ -32,6 +32,21 @@ namespace MapleXp
 			return GetInstanceOfHelper( vxBusiness, dataReader, RecMode.Internal );
 		}
 
+		private static RecChosenTask GetInstanceOfHelper( VxBusiness vxBusiness, IDataReader dataReader, RecMode mode )
+		{
+			Dbg.ParameterIsNull( vxBusiness, "vxBusiness" );
+			Dbg.ParameterIsNull( dataReader, "dataReader" );
+
+			RecChosenTask recChosenTask				= new RecChosenTask( vxBusiness, mode );
+			recChosenTask.recTaskCore				= new DbRecTask();
+			recChosenTask.recTaskCore.TSK_ID		= new Cedar.Data.Types.TpInt32( dataReader["TSK_ID"] );
+			recChosenTask.recTaskCore.TSK_NAME		= new Cedar.Data.Types.TpString( dataReader["TSK_NAME"] );
+			recChosenTask.recTaskCore.TSK_PRJ_ID	= new Cedar.Data.Types.TpInt32( dataReader["TSK_PRJ_ID"] );
+			recChosenTask.projectName				= new Cedar.Data.Types.TpString( dataReader["PRJ_NAME"] );
+
+			return recChosenTask;
+		}
+
 		#endregion
 		
 		

@@ -41,6 +41,19 @@ namespace MapleXp
 		{
 			return GetInstanceOfHelper( vxBusiness, dataReader, QueryModeToRecMode( queryMode ) );
 		}
+
+		private static RecQuickTask GetInstanceOfHelper( VxBusiness vxBusiness, IDataReader dataReader, RecMode mode )
+		{
+			Dbg.ParameterIsNull( vxBusiness, "vxBusiness" );
+			Dbg.ParameterIsNull( dataReader, "dataReader" );
+
+			RecQuickTask recQuickTask	= new RecQuickTask( vxBusiness, mode );
+			recQuickTask.taskId			= new Cedar.Data.Types.TpInt32( dataReader["TSK_ID"] );
+			recQuickTask.taskName		= new Cedar.Data.Types.TpString( dataReader["TSK_NAME"] );
+			recQuickTask.projectName	= new Cedar.Data.Types.TpString( dataReader["PRJ_NAME"] );
+
+			return recQuickTask;
+		}
 		
 		
 		
