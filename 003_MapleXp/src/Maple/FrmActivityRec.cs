@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using Cedar.Data.Types;
 using Cedar.Components;
 using Cedar.Controls;
-using Cedar.Interface;
 using LangHelper = MapleXp.LanguageHelper;
 
 namespace Maple

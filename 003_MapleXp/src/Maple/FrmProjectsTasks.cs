@@ -5,9 +5,6 @@ namespace Maple
 	using System.Drawing;
 	using System.Text;
 	using System.Windows.Forms;
-	using Cedar.Text;
-	using Cedar.VisualStyles;
-	using Cedar.Text.Unicode;
     using Cedar;
     using Cedar.Controls;
 

@@ -328,7 +328,7 @@ namespace Maple
 
 		private void ShowAbout()
 		{
-			MapleXp.AboutContents aboutContents = new Maple.MapleXp.AboutContents();
+			MapleXp.AboutContents aboutContents = new MapleXp.AboutContents();
 			aboutContents.SetProductSpec(mapleApp.ApplicationDesc);
 
 			Cedar.Forms.AboutDialog dlg = new Cedar.Forms.AboutDialog();
@@ -447,7 +447,7 @@ namespace Maple
 		{
 			// A MapleForm child gets context help; any other child, or no child at all, falls back
 			// to the table of contents.
-			MapleXp.MapleForm activeChild = this.ActiveMdiChild as Maple.MapleXp.MapleForm;
+			MapleXp.MapleForm activeChild = this.ActiveMdiChild as MapleXp.MapleForm;
 			if (activeChild != null) 
 			{
 				activeChild.RequestHelp();

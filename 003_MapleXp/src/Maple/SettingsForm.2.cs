@@ -3,14 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using TalveLor.Cedar.Fwk.v0110;
-using TalveLor.Cedar.Fwk.v0110.Attributes;
-using TalveLor.Cedar.Fwk.v0110.Localization;
-using TalveLor.Cedar.Core.v0110;
-using TalveLor.Cedar.Community_Mx.v0110.Controls.ExtendedControls;
 
-using TalveLor.MapleXp.Bs.v1100.Localization;
-using TalveLor.MapleXp.Acc.v1100;
 
 namespace Maple
 {

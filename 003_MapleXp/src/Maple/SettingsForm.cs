@@ -1,17 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TalveLor.MapleXp.Acc;
-using TalveLor.MapleXp.Bs;
-using TalveLor.Cedar.Fwk;
-using TalveLor.Cedar.Fwk.Control;
-using TalveLor.Cedar.Community.Station;
-using TalveLor.Cedar.Daytime;
-using TalveLor.Cedar.Daytime.Client;
-using TalveLor.Cedar.PersRes;
 using System.Data;
-using TalveLor.Cedar.Safehouse;
-using TalveLor.Cedar.Safehouse.Client;
 
 namespace Maple
 {

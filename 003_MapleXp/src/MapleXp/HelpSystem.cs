@@ -6,26 +6,12 @@ using System.Collections;
 using Cedar;
 using Cedar.IO;
 using Cedar.Forms;
-using Cedar.Licence;
 using Cedar.Win32;
 
-using SettingsStat = MapleXp.Settings.StaticSting;
 
 namespace MapleXp
 {
 
-	public enum HelpEntry
-	{
-		/// <summary>
-		/// Values are passed to Help.ShowHelp as the topic parameter, so their numbers must match
-		/// the help file's topic map; reordering shifts them.
-		/// </summary>
-		ShowingTocTopic = 0,
-		MenuHelpTopic,
-		ToolBarIconsTopic,
-		BtonTemplateBrowserTopic
-	}
-	
 	/// <summary>
 	/// Object of this class performs flow control function in <see cref="HelpSystem"/> implementation.
 	/// </summary>
@@ -220,7 +206,7 @@ namespace MapleXp
 			internal void ShowTopic(HelpEntry helpEntry)
 			{
 				if (PrepareHelp(true))
-					Help.ShowHelp(mapleXpApp.MainForm, helpPath, HelpNavigator.Topic, (int)helpEntry);
+					Help.ShowHelp(mapleXpApp.MainForm, helpPath, HelpNavigator.TopicId, ((int)helpEntry).ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 
 			/// <summary>

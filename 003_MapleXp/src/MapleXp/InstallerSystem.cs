@@ -4,7 +4,6 @@ using Cedar.Guid;
 using Cedar.Win32;
 using Cedar.Win32Plus.ApiCallExt;
 
-using SettingsStat = MapleXp.Settings.StaticSting;
 
 namespace MapleXp
 {

@@ -20,7 +20,7 @@ namespace MapleXp
     /// </summary>
     public string PreprocessFormatter( string formatter, params Object[] formatParameters )
     {
-      Regex regex = new Regex( @"{#(\d+)/(.*)/(.*)/(.*)}" );
+      Regex regex = new Regex( @"{#(\d+)/([^/}]*)/([^/}]*)/([^/}]*)}" );
       Match match = regex.Match( formatter );
       while( match.Success ) {
         int paramPosition = Int32.Parse( match.Groups[1].Value );

@@ -12,8 +12,6 @@ namespace MapleXp.Export
 
   using Cedar;
   using Cedar.Data.Types;
-  using Cedar.Gui;                  // ExceptionDescriber
-  using MapleXp.Db;
 
   // ----------------------------------------------------------------------------------
 

@@ -7,19 +7,8 @@ namespace MapleXp.Export
 	using System.Xml.Xsl;
 
 	using Cedar.Controls;
-	using Cedar.Core.Design;
-	using Cedar.Core.IoC;
-	using Cedar.Core.Xml;
 	using Cedar.Forms;
 
-	using MapleXp.Acc;
-	using MapleXp.Bs;
-	using MapleXp.Client.CedarMx;
-	using MapleXp.Pm;
-	using MapleXp.TLIdsLib;
-	using MapleXp.Bs.Impl;
-	using MapleXp.Bs.Settings;
-    using MapleXp.Bs.Cnst;
 
 	/// <summary>
 	///    Wizard for exporting MapleXp data.

@@ -6,8 +6,6 @@ namespace MapleXp.Export {
 	using Cedar.Controls;
 	using Cedar.Data.Types;
 	using Cedar.Forms;
-	using Cedar.Forms.Dialogs;
-	using MapleXp.Ac;
 
 	//*** [Begin of Export Wizard class] ***************************************
 	/// <summary>

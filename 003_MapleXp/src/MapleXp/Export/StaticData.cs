@@ -1,9 +1,7 @@
 using System;
 
 using Cedar;
-using Cedar.Net;
 using Cedar.Data.Types;
-using Cedar.Data.CommonSql;
 
 using MapleXp;
 using MapleXp.Export;
@@ -146,27 +144,27 @@ namespace MapleXp
         /// values of every member after it.
         /// </summary>
         CancelCurrentTaskFailed,
-        CannotOpenRecentDatabase,
+        DbStartupUnavailable,
         CreateActivityFailed,
         CreateProjectFailed,
         CreateTaskFailed,
         DbOpenWarnRunningTask,
         DeleteActivityFailed,
-        DeleteProjectFailed,
-        DeleteTaskFailed,
+        OperationDeleteProject,
+        OperationDeleteTask,
         ExportActivitiesFailed,
         ExportSuccessful,
         ModifyActivityFailed,
         ModifyProjectFailed,
         ModifyTaskFailed,
-        QuickStartTaskFailed,
+        FmtUnhandledExceptionTaskStart,
         StartCurrentTaskFailed,
-        StartNewTaskFailed,
+        SwitchToTaskFailed,
         StopCurrentTaskFailed,
         TrayTooltipNoDatabase,
-        TrayTooltipRunning,
-        TrayTooltipRunningLong,
-        TrayTooltipStopped,
+        TrayTooltipActive29,
+        TrayTooltipActive,
+        TrayTooltipIdle,
 
         ValDayLength,
         ValEmptyProjectName,
