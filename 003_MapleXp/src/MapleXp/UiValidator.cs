@@ -117,12 +117,12 @@ namespace MapleXp
 
             try { l = Int32.Parse(cmbBox.Text); }
             catch { }
-            // A disabled control always passes. If its text is not a non-negative number, it is
-            // reset to "0" so a stored setting is never negative.
+            // A disabled control always passes. If its text is not a number of at least minValue,
+            // it is reset to minValue so a stored setting is never below it.
             if ((l >= minValue) || (!cmbBox.Enabled))
             {
                 errProvider.SetError(stgLbl, "");
-                if (l < 0) cmbBox.Text = "0";
+                if (l < minValue) cmbBox.Text = minValue.ToString();
                 return true;
             }
             else
@@ -143,7 +143,7 @@ namespace MapleXp
             if ((l >= minValue) || (!txtBox.Enabled))
             {
                 errProvider.SetError(stgLbl, "");
-                if (l < 0) txtBox.Text = "0";
+                if (l < minValue) txtBox.Text = minValue.ToString();
                 return true;
             }
             else

@@ -273,8 +273,9 @@ namespace MapleXp
 		}
 
 		/// <summary>
-		/// Only an exactly single match is used. With no match, duplicate matches, or Create
-		/// returning null, the object passed in comes back unchanged and loadOk is left as it is.
+		/// Only an exactly single match is used. With no match, duplicate matches, an unreadable
+		/// entry or Create returning null, the object passed in comes back unchanged and loadOk is
+		/// left as it is.
 		/// </summary>
 		private WinSetting TryLoadWindow (ref bool loadOk, XmlNode configNode, string windowName, WinSetting winData)
 		{
@@ -288,7 +289,15 @@ namespace MapleXp
 			}
 
 			WinSetting winSett;
-			winSett = winData.Create (configNionst [0]);
+			try
+			{
+				winSett = winData.Create (configNionst [0]);
+			}
+			catch (InvalidOperationException)
+			{
+				// XmlSerializer's answer to an entry it cannot read
+				return winData;
+			}
 
 			if (winSett == null)
 			{

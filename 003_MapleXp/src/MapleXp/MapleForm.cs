@@ -1,0 +1,91 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace MapleXp
+{
+	/// <summary>
+	/// Base of the MDI child windows. It puts the window back where its settings say, records the
+	/// geometry and the window's own settings (RememberSettings) when the window closes, and marks
+	/// them valid so the window comes back at the next start. F1 and RequestHelp open the window's
+	/// help topic.
+	/// </summary>
+	public abstract class MapleForm : Form
+	{
+		private WinSetting winSettings;
+
+		protected MapleForm(WinSetting sett)
+		{
+			Cedar.Dbg.ParameterIsNull(sett, "sett");
+			winSettings = sett;
+		}
+
+		protected abstract HelpEntry WndHelpEntry { get; }
+
+		/// <summary>
+		/// Copies the window's own state (selection, filters, columns) into its settings object.
+		/// </summary>
+		internal abstract void RememberSettings();
+
+		/// <summary>
+		/// Called right after InitializeComponent: valid settings give the saved place, size and
+		/// state.
+		/// </summary>
+		protected void InitializeComponentMaple()
+		{
+			if (winSettings.ValidCore)
+			{
+				StartPosition = FormStartPosition.Manual;
+				Location = winSettings.location;
+				ClientSize = winSettings.clientSize;
+				WindowState = winSettings.state;
+			}
+		}
+
+		public void RequestHelp()
+		{
+			MapleXpApp.Help(WndHelpEntry);
+		}
+
+		protected override void OnHelpRequested(HelpEventArgs hevent)
+		{
+			RequestHelp();
+			hevent.Handled = true;
+		}
+
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			base.OnClosing(e);
+			if (!e.Cancel) SaveSettings();
+		}
+
+		/// <summary>
+		/// The windows' CloseWnd (database closed) disposes them without Closing; this records the
+		/// settings first, while the window's lists still exist.
+		/// </summary>
+		public new void Dispose()
+		{
+			SaveSettings();
+			base.Dispose();
+		}
+
+		/// <summary>
+		/// A window that never showed (its Create failed) keeps the settings it had. Location and
+		/// size are taken in the Normal state only, like the main window's.
+		/// </summary>
+		private void SaveSettings()
+		{
+			if (!Visible) return;
+
+			RememberSettings();
+			winSettings.state = WindowState;
+			if (WindowState == FormWindowState.Normal)
+			{
+				winSettings.location = Location;
+				winSettings.clientSize = ClientSize;
+			}
+			winSettings.ValidCore = true;
+			winSettings.ValidData = true;
+		}
+	}
+}
