@@ -2,6 +2,7 @@ namespace MapleXp.Tests
 {
 	using System;
 	using System.IO;
+	using System.Resources;
 	using Xunit;
 
 	/// <summary>
@@ -127,6 +128,29 @@ namespace MapleXp.Tests
 			s.FmtStatisticsDayLength = 8;
 			Assert.Equal("3d 2:05", fmt.FormatForStatistics(span));
 			Assert.Equal("7:59", fmt.FormatForStatistics(new TimeSpan(7, 59, 59)));
+		}
+
+		/// <summary>
+		/// Every text the program looks up by an enum name exists and formats.
+		/// </summary>
+		[Fact]
+		public void TextsForEveryCode()
+		{
+			Check("MapleXp.MapleXpApp", Enum.GetNames(typeof(AppString)));
+			Check("MapleXp.BusinessLoopbackObject", Enum.GetNames(typeof(BusinessMessageCode)));
+			Check("MapleXp.HelpSystem", new string[] { "HelpNotInstalled_English", "HelpNotInstalled_Polish", "FileNotFound", "HelpError" });
+			Check("MapleXp.SaveMdbFile", new string[] { "$this.Filter", "$this.Title" });
+		}
+
+		static void Check(string storage, string[] keys)
+		{
+			ResourceManager rm = new ResourceManager(storage, typeof(AppString).Assembly);
+			foreach (string key in keys)
+			{
+				string text = rm.GetString(key);
+				Assert.False(string.IsNullOrEmpty(text), storage + ": " + key);
+				string.Format(text, "a", "b", "c", "d");
+			}
 		}
 	}
 }
