@@ -273,8 +273,9 @@ namespace MapleXp
 		}
 
 		/// <summary>
-		/// Only an exactly single match is used. With no match, duplicate matches, or Create
-		/// returning null, the object passed in comes back unchanged and loadOk is left as it is.
+		/// Only an exactly single match is used. With no match, duplicate matches, an unreadable
+		/// entry or Create returning null, the object passed in comes back unchanged and loadOk is
+		/// left as it is.
 		/// </summary>
 		private WinSetting TryLoadWindow (ref bool loadOk, XmlNode configNode, string windowName, WinSetting winData)
 		{
@@ -288,7 +289,15 @@ namespace MapleXp
 			}
 
 			WinSetting winSett;
-			winSett = winData.Create (configNionst [0]);
+			try
+			{
+				winSett = winData.Create (configNionst [0]);
+			}
+			catch (InvalidOperationException)
+			{
+				// XmlSerializer's answer to an entry it cannot read
+				return winData;
+			}
 
 			if (winSett == null)
 			{
@@ -423,52 +432,6 @@ namespace MapleXp
 			winSettProjectsTasks = new WinPrivSettingProjectTasks ();
 			winSettStatistics = new WinPrivSettingStats ();
 			winSettMainWindow = new WinPrivSettingMain ();
-		}
-	}
-
-	// ======================================================================
-	/// <summary>
-	/// Service class to select which settings could be read and where.
-	/// </summary>
-	internal class SettingsFileNames
-	{
-		/// <summary>
-		/// These indexes must match the positions in config_file_names; FnMaxNumber is the count of
-		/// files.
-		/// </summary>
-		public const int FnDatabase		= 0;
-		public const int FnEnvironment	= 1;
-		public const int FnStatic		= 2;
-		public const int FnMaxNumber	= 3;
-
-		const string debugSuffix = "d";
-
-		static string [] config_file_names;
-
-		static SettingsFileNames ()
-		{
-			config_file_names = new string [] {
-					"config_db.v07", 
-					"config_env.v07", 
-					"config_stat.v07"
-					};
-		}
-
-		/// <summary>
-		/// Example: GetConfigFilePath(FnEnvironment) gives the LocalApplicationData folder joined
-		/// with a relative path ending in MapleXp\config_env.v07.xml.
-		/// </summary>
-		internal static string GetConfigFilePath (int index)
-		{
-			return System.IO.Path.Combine (
-				Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), GetConfigFileName (index));
-		}
-
-		private static string GetConfigFileName (int index)
-		{
-			return String.Format ("Brasator Software Mill\\MapleXp\\{0}{1}.xml", 
-				config_file_names [index],
-				string.Empty);
 		}
 	}
 }
