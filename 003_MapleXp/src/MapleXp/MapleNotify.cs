@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Cedar;
 using Cedar.Data.Types;
 using Cedar.Components;
+using Win32 = Cedar.Win32;
 
 namespace MapleXp
 {
