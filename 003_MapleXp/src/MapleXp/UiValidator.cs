@@ -89,6 +89,20 @@ namespace MapleXp
             return true;
         }
 
+        internal static bool JobDescription(ErrorProvider errProvider, TextBox textBox)
+        {
+            MapleXpApp app = MapleXpApp.GetApp();
+            IConstraints constraints = app.Business.Constraints;
+            string s = GetTrimmedText(textBox);
+            if (s.Length > constraints.JobDescriptionMaxLength)
+            {
+                errProvider.SetError(textBox, app.GetFormattedString(AppString.ValLongJobDescription, constraints.JobDescriptionMaxLength));
+                return false;
+            }
+            errProvider.SetError(textBox, "");
+            return true;
+        }
+
         internal static bool TaskDescription(ErrorProvider errProvider, TextBox textBox)
         {
             MapleXpApp app = MapleXpApp.GetApp();
