@@ -668,6 +668,7 @@ namespace Maple
 			this.menuItemCreateActivity.ShowShortcut = ((bool)(resources.GetObject("menuItemCreateActivity.ShowShortcut")));
 			this.menuItemCreateActivity.Text = resources.GetString("menuItemCreateActivity.Text");
 			this.menuItemCreateActivity.Visible = ((bool)(resources.GetObject("menuItemCreateActivity.Visible")));
+			this.menuItemCreateActivity.Click += new System.EventHandler(this.menuItemCreateActivity_Click);
 
 			this.menuItemChangeActivity.Enabled = ((bool)(resources.GetObject("menuItemChangeActivity.Enabled")));
 			this.menuItemChangeActivity.Index = 1;
@@ -718,6 +719,13 @@ namespace Maple
 
 
 		// ---- ---- ---- ---- ---- ---- ---- ---- ----
+
+
+		private void menuItemCreateActivity_Click(
+			object sender, System.EventArgs e)
+		{
+			mActvManager.AddActivity();
+		} // menuItemCreateActivity_Click
 
 
 		private void menuItemChangeActivity_Click(

@@ -181,5 +181,6 @@ namespace MapleXp
         ValShortestAct,
         ValExportHoursToDayConversion,
         ValMaxRecentDatabases,
+        ValActivityPeriod,
     }
 }
