@@ -382,7 +382,7 @@ namespace Maple
 			this.comboDateTimeFormatter.Name = "comboDateTimeFormatter";
 			this.comboDateTimeFormatter.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("comboDateTimeFormatter.RightToLeft")));
 			this.comboDateTimeFormatter.Size = ((System.Drawing.Size)(resources.GetObject("comboDateTimeFormatter.Size")));
-			this.comboDateTimeFormatter.Sorted = true;
+			this.comboDateTimeFormatter.Sorted = false;
 			this.comboDateTimeFormatter.TabIndex = ((int)(resources.GetObject("comboDateTimeFormatter.TabIndex")));
 			this.comboDateTimeFormatter.Text = resources.GetString("comboDateTimeFormatter.Text");
 			this.comboDateTimeFormatter.Visible = ((bool)(resources.GetObject("comboDateTimeFormatter.Visible")));
