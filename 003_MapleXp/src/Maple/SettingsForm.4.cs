@@ -455,6 +455,29 @@ namespace Maple
                                                        : isPolishHelpInstalled));
             
         }
+
+        /// <summary>
+        /// Mono's ErrorProvider puts its icon window into the control's parent, and a TabControl
+        /// takes only tab pages, so an entry for a tab page throws. No error is ever shown on a
+        /// tab page: they get no entry.
+        /// </summary>
+        private sealed class TabSafeErrorProvider : ErrorProvider
+        {
+            internal new void SetError(Control control, string value)
+            {
+                if (!(control is TabPage)) base.SetError(control, value);
+            }
+
+            internal new void SetIconAlignment(Control control, ErrorIconAlignment value)
+            {
+                if (!(control is TabPage)) base.SetIconAlignment(control, value);
+            }
+
+            internal new void SetIconPadding(Control control, int padding)
+            {
+                if (!(control is TabPage)) base.SetIconPadding(control, padding);
+            }
+        }
     }
 
 }

@@ -574,6 +574,6 @@ namespace Maple
         private System.Windows.Forms.CheckBox chkRemindLate;
         private System.Windows.Forms.CheckBox chkRemindTaskTooLong;
         private System.Windows.Forms.CheckBox chkRemindEveryMins;
-        private System.Windows.Forms.ErrorProvider settingsError;
+        private TabSafeErrorProvider settingsError;
     }
 }
