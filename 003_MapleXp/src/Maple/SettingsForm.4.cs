@@ -457,25 +457,27 @@ namespace Maple
         }
 
         /// <summary>
-        /// Mono's ErrorProvider puts its icon window into the control's parent, and a TabControl
-        /// takes only tab pages, so an entry for a tab page throws. No error is ever shown on a
-        /// tab page: they get no entry.
+        /// Mono's ErrorProvider puts an icon window into the control's parent as soon as the
+        /// control has an entry. A TabControl takes only tab pages, so an entry for a tab page
+        /// throws; and a window made before the form scales to its font is scaled once more after
+        /// it has followed its control. The designer's calls only repeat the defaults (no error,
+        /// middle right, no padding), so they make no entry; the validators make them when needed.
         /// </summary>
-        private sealed class TabSafeErrorProvider : ErrorProvider
+        private sealed class SettingsErrorProvider : ErrorProvider
         {
             internal new void SetError(Control control, string value)
             {
-                if (!(control is TabPage)) base.SetError(control, value);
+                if (!(control is TabPage) && !String.IsNullOrEmpty(value)) base.SetError(control, value);
             }
 
             internal new void SetIconAlignment(Control control, ErrorIconAlignment value)
             {
-                if (!(control is TabPage)) base.SetIconAlignment(control, value);
+                if (!(control is TabPage) && value != ErrorIconAlignment.MiddleRight) base.SetIconAlignment(control, value);
             }
 
             internal new void SetIconPadding(Control control, int padding)
             {
-                if (!(control is TabPage)) base.SetIconPadding(control, padding);
+                if (!(control is TabPage) && padding != 0) base.SetIconPadding(control, padding);
             }
         }
     }

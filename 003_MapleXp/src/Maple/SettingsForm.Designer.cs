@@ -574,6 +574,6 @@ namespace Maple
         private System.Windows.Forms.CheckBox chkRemindLate;
         private System.Windows.Forms.CheckBox chkRemindTaskTooLong;
         private System.Windows.Forms.CheckBox chkRemindEveryMins;
-        private TabSafeErrorProvider settingsError;
+        private SettingsErrorProvider settingsError;
     }
 }

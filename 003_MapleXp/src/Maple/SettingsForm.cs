@@ -108,7 +108,7 @@ namespace Maple
 			this.chkRemindLate = new System.Windows.Forms.CheckBox();
 			this.chkRemindTaskTooLong = new System.Windows.Forms.CheckBox();
 			this.chkRemindEveryMins = new System.Windows.Forms.CheckBox();
-			this.settingsError = new TabSafeErrorProvider();
+			this.settingsError = new SettingsErrorProvider();
 			this.groupBox1.SuspendLayout();
 			this.groupBox4.SuspendLayout();
 			this.tabControl.SuspendLayout();
