@@ -108,7 +108,7 @@ namespace Maple
 			this.chkRemindLate = new System.Windows.Forms.CheckBox();
 			this.chkRemindTaskTooLong = new System.Windows.Forms.CheckBox();
 			this.chkRemindEveryMins = new System.Windows.Forms.CheckBox();
-			this.settingsError = new System.Windows.Forms.ErrorProvider();
+			this.settingsError = new SettingsErrorProvider();
 			this.groupBox1.SuspendLayout();
 			this.groupBox4.SuspendLayout();
 			this.tabControl.SuspendLayout();
@@ -382,7 +382,7 @@ namespace Maple
 			this.comboDateTimeFormatter.Name = "comboDateTimeFormatter";
 			this.comboDateTimeFormatter.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("comboDateTimeFormatter.RightToLeft")));
 			this.comboDateTimeFormatter.Size = ((System.Drawing.Size)(resources.GetObject("comboDateTimeFormatter.Size")));
-			this.comboDateTimeFormatter.Sorted = true;
+			this.comboDateTimeFormatter.Sorted = false;
 			this.comboDateTimeFormatter.TabIndex = ((int)(resources.GetObject("comboDateTimeFormatter.TabIndex")));
 			this.comboDateTimeFormatter.Text = resources.GetString("comboDateTimeFormatter.Text");
 			this.comboDateTimeFormatter.Visible = ((bool)(resources.GetObject("comboDateTimeFormatter.Visible")));
