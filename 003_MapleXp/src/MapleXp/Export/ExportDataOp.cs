@@ -74,9 +74,13 @@ namespace MapleXp.Export
       }
     catch
       {
-      this.streamWriter.Close();
-      this.streamWriter = null;
-      File.Delete (exportFileName);
+      // A failure after the file was closed (e.g. in the success message) keeps the finished file.
+      if (this.streamWriter != null)
+        {
+        this.streamWriter.Close();
+        this.streamWriter = null;
+        File.Delete (exportFileName);
+        }
       throw;
       }
     }

@@ -117,6 +117,20 @@ namespace MapleXp.Export
     dtWeekEnd = dtWeekBegin.AddDays (6);
     }
 
+  internal static void FindDatesOfMonth (out DateTime dtMonthBegin, out DateTime dtMonthEnd)
+    {
+    DateTime today = DateTime.Now.Date;
+    dtMonthBegin = new DateTime (today.Year, today.Month, 1);
+    dtMonthEnd   = dtMonthBegin.AddMonths (1).AddDays (-1);
+    }
+
+  internal static void FindDatesOfYear (out DateTime dtYearBegin, out DateTime dtYearEnd)
+    {
+    DateTime today = DateTime.Now.Date;
+    dtYearBegin = new DateTime (today.Year, 1, 1);
+    dtYearEnd   = new DateTime (today.Year, 12, 31);
+    }
+
 
   internal static StxExportedPeriod CalculatePeriodCheck (DateTime start, DateTime stop)
     {

@@ -13,6 +13,7 @@ namespace MapleXp.Export
     [Flags()]
     public enum ExportColumns : int
     {
+        None = 0,
         /// <summary>
         /// These are bit flags and may be combined; ProjectName | TaskName gives 0x03.
         /// </summary>
