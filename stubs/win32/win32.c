@@ -16,7 +16,6 @@ typedef int BOOL;
 typedef void *HANDLE;
 typedef uint16_t WCHAR;
 
-#ifdef USER32
 /* UTF-16 to UTF-8 on stderr (no surrogate pairs needed for the program's texts). */
 static void put_utf16(const WCHAR *s)
 {
@@ -31,6 +30,7 @@ static void put_utf16(const WCHAR *s)
 	}
 }
 
+#ifdef USER32
 /* Writes caption and text to stderr and answers IDOK. */
 int MessageBoxW(HANDLE hwnd, const WCHAR *text, const WCHAR *caption, unsigned type)
 {
@@ -79,8 +79,27 @@ int32_t DllGetVersion(DLLVERSIONINFO *info)
 	return 0;
 }
 
-/* Every add, modify, delete and set-version succeeds; no icon appears. */
-BOOL Shell_NotifyIconW(uint32_t message, void *data) { return 1; }
+typedef struct {
+	uint32_t cbSize; HANDLE hWnd; uint32_t uID, uFlags, uCallbackMessage; HANDLE hIcon;
+	WCHAR szTip[128]; uint32_t dwState, dwStateMask; WCHAR szInfo[256];
+	uint32_t uTimeoutOrVersion; WCHAR szInfoTitle[64]; uint32_t dwInfoFlags;
+} NOTIFYICONDATAW;
+#define NIF_INFO 0x10
+
+/* Every add, modify, delete and set-version succeeds; no icon appears. A balloon (NIF_INFO)
+   is written to stderr as title and text, as MessageBoxW does. */
+BOOL Shell_NotifyIconW(uint32_t message, NOTIFYICONDATAW *data)
+{
+	if (data && (data->uFlags & NIF_INFO)) {
+		fputs("[Balloon] ", stderr);
+		put_utf16(data->szInfoTitle);
+		fputs(": ", stderr);
+		put_utf16(data->szInfo);
+		fputc('\n', stderr);
+		fflush(stderr);
+	}
+	return 1;
+}
 #endif
 
 #ifdef KERNEL32

@@ -112,8 +112,10 @@ namespace Cedar.Components
                     tooltip = string.Empty;
                     ShowNotification(false);
 
-                    // cleanup window
-                    notificationWindow.DestroyHandle();
+                    // cleanup window; Mono's X11 backend takes every native window for a control's
+                    // and cannot destroy this one, so there the handle is let go with the process.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) notificationWindow.ReleaseHandle();
+                    else notificationWindow.DestroyHandle();
                     notificationWindow = null;
 
                     // free up stuff
@@ -324,10 +326,10 @@ namespace Cedar.Components
         private void HandleBalloonHide(bool automaticMessage)
         {
             // if this is the timeout for ba balloon, drop the timer
-            if (automaticMessage && balloonSelfRemoval)
+            if (automaticMessage)
             {
-                // The first balloon message from the shell clears this static flag for all
-                // instances and drops the fallback timer.
+                // The shell has reported this balloon, so the fallback timer must not count it a
+                // second time; the flag is cleared for all instances.
                 balloonSelfRemoval = false;
                 DisposeTimer();
             }

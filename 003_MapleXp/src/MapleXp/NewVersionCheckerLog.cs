@@ -43,8 +43,8 @@ namespace MapleXp
 		internal void CheckLog(Version stableVersion, Version develVersion)
 		{
 			Version currentVersion = ApplicationCore.GetVersion();
-			// With a null stableVersion this comparison is false, so the log is always downloaded.
-			if (currentVersion >= stableVersion)
+			// A null stableVersion (no stable version on the server) is nothing newer than this one.
+			if (stableVersion == null || currentVersion >= stableVersion)
 			{
 				if (develVersion == null || currentVersion >= develVersion)
 				{

@@ -98,7 +98,8 @@ namespace MapleXp
 		{
 			StopCounting();
 			DisplayResults();
-			verDownloaded = true;
+			// After a failed query the dialog is closing, so no change log is asked for.
+			verDownloaded = excCaught == null;
 			DownloadLog();
 		}
 

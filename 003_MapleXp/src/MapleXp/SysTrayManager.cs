@@ -44,7 +44,7 @@ namespace MapleXp
 			{	controlledForm.Location = fMainSettings.location;
 				controlledForm.ClientSize = fMainSettings.clientSize;
 				controlledForm.StartPosition = FormStartPosition.Manual;
-				lastFormState = fMainSettings.state;
+				if (fMainSettings.state != FormWindowState.Minimized) lastFormState = fMainSettings.state;
 			}
 
 			// Handlers are attached before Reconfigure so that Resize events raised by the state
@@ -104,9 +104,9 @@ namespace MapleXp
 				windowState    =  lastFormState;
 			}
 			else
-			{	fShowInTaskbar = sysTrayConfig == CfgSysTraySupport.SysTrayOrTaskBar || 
+			{	fShowInTaskbar = sysTrayConfig == CfgSysTraySupport.NoSysTraySupport || 
 					               sysTrayConfig == CfgSysTraySupport.TrayAlwaysTaskBarAlways;
-				fVisible       = sysTrayConfig == CfgSysTraySupport.SysTrayOrTaskBar || 
+				fVisible       = sysTrayConfig == CfgSysTraySupport.NoSysTraySupport || 
 					               sysTrayConfig == CfgSysTraySupport.TrayAlwaysTaskBarAlways;
                 // Keeps the current state, Minimized when called from the Resize handler.
                 windowState    = controlledForm.WindowState;
