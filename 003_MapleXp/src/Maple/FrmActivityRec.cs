@@ -95,7 +95,7 @@ namespace Maple
 			// add regular projects
 			bsProjectList.QueryProjects(true);
 			foreach(MapleXp.IBrowseProject project in bsProjectList)
-				comboProjects.Items.Add(
+				InsertProjectItem(
 					new ProjectComboItem(
 						project.ProjectId, project.Name));
 
@@ -103,8 +103,8 @@ namespace Maple
 			// the first entry is selected.
 			bool bHasSelected = false;
 
-			// try to re-activate restored project
-			if(winSettings.ValidData)
+			// try to re-activate restored project (a null id is the neutral entry, selected below)
+			if(winSettings.ValidData && winSettings.PrjId.IsValid)
 			{
 				ProjectComboItem item = FindItem(winSettings.PrjId);
 				if(null != item)
@@ -637,7 +637,7 @@ namespace Maple
 			this.comboProjects.Name = "comboProjects";
 			this.comboProjects.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("comboProjects.RightToLeft")));
 			this.comboProjects.Size = ((System.Drawing.Size)(resources.GetObject("comboProjects.Size")));
-			this.comboProjects.Sorted = true;
+			this.comboProjects.Sorted = false;
 			this.comboProjects.TabIndex = ((int)(resources.GetObject("comboProjects.TabIndex")));
 			this.comboProjects.Text = resources.GetString("comboProjects.Text");
 			this.comboProjects.Visible = ((bool)(resources.GetObject("comboProjects.Visible")));
@@ -783,21 +783,34 @@ namespace Maple
 		private void bsProjectList_ProjectAdded(
 			object sender, MapleXp.ProjectEventArgs args)
 		{
-			// comboProjects is sorted, so a new project appears at its alphabetical position
-			// rather than at the end.
-			comboProjects.Items.Add(
+			// A new project appears at its alphabetical position rather than at the end.
+			InsertProjectItem(
 				new ProjectComboItem(
 				args.Project.ProjectId, args.Project.Name));
 		} // bsProjectList_ProjectAdded
 
 
 		/// <summary>
-		/// The id must be valid. A null id is rejected by the check below. Returns null when no
-		/// entry matches.
+		/// The projects keep their alphabetical order below the neutral entry, which stays at
+		/// index 0 (a sorted combo would sort it among them).
+		/// </summary>
+		private void InsertProjectItem(ProjectComboItem item)
+		{
+			int i = 1;
+			while(i < comboProjects.Items.Count && 0 <= String.Compare(item.ToString(),
+				comboProjects.Items[i].ToString(), StringComparison.CurrentCulture))
+				i++;
+			comboProjects.Items.Insert(i, item);
+		} // InsertProjectItem
+
+
+		/// <summary>
+		/// The id must be valid (the check below fails on a null id in debug builds). Returns null
+		/// when no entry matches.
 		/// </summary>
 		private ProjectComboItem FindItem(TpInt32 projectId)
 		{
-			Cedar.Dbg.ConditionNull(projectId.IsValid, "Cannot find for the null Id");
+			Cedar.Dbg.ConditionNegative(projectId.IsValid, "Cannot find for the null Id");
 
 			foreach(ProjectComboItem item in comboProjects.Items)
 				if(item.nRecordId == projectId)
@@ -814,7 +827,14 @@ namespace Maple
 			ProjectComboItem item = FindItem(args.Project.ProjectId);
 			Cedar.Dbg.ConditionNull(item, "Project not found");
 
+			// The combo keeps the text an item had when it was added: the renamed item goes in
+			// again at its new place, and stays selected if it was.
+			bool bSelected = (item == comboProjects.SelectedItem);
+			comboProjects.Items.Remove(item);
 			item.nRecordText = args.Project.Name;
+			InsertProjectItem(item);
+			if(bSelected)
+				comboProjects.SelectedItem = item;
 		} // bsProjectList_ProjectChanged
 
 
@@ -859,6 +879,9 @@ namespace Maple
 		private void comboProjects_SelectedIndexChanged(
 			object sender, System.EventArgs e)
 		{
+			// No item is selected for a moment while the selected one is removed.
+			if(null == comboProjects.SelectedItem)
+				return;
 			bsActivitiesList.ProjectId = (((ProjectComboItem)
 				comboProjects.SelectedItem)).nRecordId;
 		} // comboProjects_SelectedIndexChanged

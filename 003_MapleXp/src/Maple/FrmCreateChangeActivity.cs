@@ -350,20 +350,22 @@ namespace Maple
 
 			this.lblStarted.Location = new System.Drawing.Point(8, 96);
 			this.lblStarted.Size = new System.Drawing.Size(80, 20);
+			this.lblStarted.TabIndex = 1;
 			this.lblStarted.Text = resources.GetString("lblStarted.Text");
 			this.dtpStarted.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dtpStarted.Location = new System.Drawing.Point(88, 92);
 			this.dtpStarted.Size = new System.Drawing.Size(192, 20);
-			this.dtpStarted.TabIndex = 1;
+			this.dtpStarted.TabIndex = 2;
 			this.dtpStarted.ValueChanged += new System.EventHandler(this.dtp_ValueChanged);
 
 			this.lblFinished.Location = new System.Drawing.Point(8, 124);
 			this.lblFinished.Size = new System.Drawing.Size(80, 20);
+			this.lblFinished.TabIndex = 3;
 			this.lblFinished.Text = resources.GetString("lblFinished.Text");
 			this.dtpFinished.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dtpFinished.Location = new System.Drawing.Point(88, 120);
 			this.dtpFinished.Size = new System.Drawing.Size(192, 20);
-			this.dtpFinished.TabIndex = 2;
+			this.dtpFinished.TabIndex = 4;
 			this.dtpFinished.ValueChanged += new System.EventHandler(this.dtp_ValueChanged);
 
 			this.lblDurationCaption.Location = new System.Drawing.Point(8, 152);
@@ -374,13 +376,14 @@ namespace Maple
 
 			this.lblDescription.Location = new System.Drawing.Point(8, 180);
 			this.lblDescription.Size = new System.Drawing.Size(200, 16);
+			this.lblDescription.TabIndex = 5;
 			this.lblDescription.Text = resources.GetString("lblDescription.Text");
 			this.txtDescription.AcceptsReturn = true;
 			this.txtDescription.Location = new System.Drawing.Point(8, 198);
 			this.txtDescription.Multiline = true;
 			this.txtDescription.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this.txtDescription.Size = new System.Drawing.Size(352, 64);
-			this.txtDescription.TabIndex = 3;
+			this.txtDescription.TabIndex = 6;
 
 			this.errorProvider.ContainerControl = this;
 

@@ -75,8 +75,8 @@ namespace Maple
 			if (taskId.IsValid)
 			{	TreeNode node = FindTask(taskId);
 				Dbg.ConditionNegative(node != null, "Task not found in the hierarchy");
-				mControlledTreeView.SelectedNode = node;
-				mControlledTreeView.SelectedNode.EnsureVisible();		// show the selected task from a deep subtree structure right away.
+				mControlledTreeView.SelectedNode = node;		// a task not found (deleted meanwhile) leaves nothing selected
+				if (node != null) node.EnsureVisible();		// show the selected task from a deep subtree structure right away.
 			}
 			else
 			{	mControlledTreeView.SelectedNode = null;

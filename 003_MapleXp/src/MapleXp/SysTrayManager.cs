@@ -284,7 +284,7 @@ namespace MapleXp
             // 
             this.tvTasks.Location = new System.Drawing.Point(8, 16);
             this.tvTasks.Name = "tvTasks";
-            this.tvTasks.Scrollable = false;
+            this.tvTasks.Scrollable = true;
             this.tvTasks.Size = new System.Drawing.Size(360, 352);
             this.tvTasks.TabIndex = 0;
             this.tvTasks.Text = "Tasks in your project:";
