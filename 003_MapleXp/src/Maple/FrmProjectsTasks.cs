@@ -131,6 +131,7 @@ namespace Maple
 				// CloseWnd.
 				gSingleton = null;
 				bsProjectList.Dispose();
+				bsTaskTree.Dispose();
 				if(components != null)
 				{
 					components.Dispose();
@@ -202,6 +203,7 @@ namespace Maple
 			{
 				// go for the first row
 				lvProjects.Items[0].Selected = true;
+				SetStatusBarForProject((IBrowseProject)lvProjects.Items[0].Tag);
 				mTaskManager.PopulateTasks(((IRowProject)lvProjects.Items[0].Tag).ProjectId);
 			}
 			SetStatusBarForTask(mTaskManager.SelectedTask);
@@ -827,7 +829,7 @@ namespace Maple
 		{
 			// This check only covers debug builds. The menu Popup handlers are what keep these
 			// commands disabled when nothing is selected.
-			Dbg.ConditionNull( mTaskManager.IsAnythingSelected,
+			Dbg.ConditionNegative( mTaskManager.IsAnythingSelected,
 				"There is no task selected" );
 			FrmCreateChangeActivity.StartAsNew( this, mTaskManager.SelectedTaskId );
 		}
@@ -848,7 +850,7 @@ namespace Maple
 
 		private void menuItemStartTask_Click(object sender, System.EventArgs e)
 		{
-			Dbg.ConditionNull( mTaskManager.IsAnythingSelected,
+			Dbg.ConditionNegative( mTaskManager.IsAnythingSelected,
 				"There is no task selected" );
 			mTaskManager.StartNewTaskQuickly();
 		}

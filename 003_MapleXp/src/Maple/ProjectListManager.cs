@@ -132,7 +132,7 @@ namespace Maple {
       lvItem.Text = project.Name.Native;
       lvItem.ImageIndex = ( project.Archival.Native ) ? 1 : 0;
 
-      if( this.mMode == ProjectListManagerMode.Details )
+      if( this.mMode == ProjectListManagerMode.ProjectView )
       {
         string text;
         text = project.Description.Native;

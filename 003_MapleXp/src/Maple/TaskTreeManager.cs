@@ -70,7 +70,7 @@ namespace Maple
 		/// Deletes the current task from the database (task tree). Notification is sent through delegates.
 		/// </summary>
 		public void DeleteTask()
-		{   Dbg.ConditionNull(IsRegularTaskSelected, "Selection of a regular task was expected");
+		{   Dbg.ConditionNegative(IsRegularTaskSelected, "Selection of a regular task was expected");
 			ApplicationCore.ExecuteOperation(new MapleXp.OperationDeleteTask(SelectedTask));
 		}
 		
@@ -185,7 +185,7 @@ namespace Maple
 		/// Creates a new task in the database (task tree). Notification is sent through delegates.
 		/// </summary>
 		internal void AddTask()
-		{   Dbg.ConditionNull(IsAnythingSelected, "There is no task selection");
+		{   Dbg.ConditionNegative(IsAnythingSelected, "There is no task selection");
 			FrmCreateTask.CreateOneTask(mControlledForm, SelectedTaskId);
 		}	// AddTask
 
@@ -195,7 +195,7 @@ namespace Maple
 		/// Modifies a specified task in the database (task tree). Notification is sent through delegates.
 		/// </summary>
 		internal void EditTask()
-		{   Dbg.ConditionNull(IsAnythingSelected, "There is no task selection");
+		{   Dbg.ConditionNegative(IsAnythingSelected, "There is no task selection");
 			FrmTaskInfo.EditOneTask(mControlledForm, SelectedTaskId);
 		}	// EditTask
 
