@@ -309,6 +309,7 @@ namespace Maple
 			this.menuTopView.Text = resources.GetString("menuTopView.Text");
 			this.menuTopView.Visible = ((bool)(resources.GetObject("menuTopView.Visible")));
 			this.menuTopView.Popup += new System.EventHandler(this.menuTopView_Popup);
+			this.menuTopMaple.Popup += new System.EventHandler(this.menuTopView_Popup);
 			// 
 			// menuItemToolbar
 			// 

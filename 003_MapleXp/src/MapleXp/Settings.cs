@@ -33,7 +33,8 @@ namespace MapleXp
 		}
 
 		/// <summary>
-		/// A missing or unreadable file keeps the defaults and gives false.
+		/// A missing or unreadable file keeps the defaults and gives false; the defaults are then
+		/// written at the next save.
 		/// </summary>
 		public bool LoadConfiguration()
 		{
@@ -44,6 +45,7 @@ namespace MapleXp
 			}
 			catch (Exception)
 			{
+				modified = true;
 				return false;
 			}
 			bool result = LoadConfiguration(doc.DocumentElement);
