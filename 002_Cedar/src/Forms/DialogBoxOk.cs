@@ -50,7 +50,9 @@ namespace Cedar.Forms {
 		/// </summary>
 		public bool HelpButtonVisible {
 			get { return helpButtonVisible; }
-			set { helpButtonVisible = value; btnHelp.Visible = value; }
+			// Mono does not move a hidden anchored button when the dialog sets its own size, so
+			// the Help button takes the OK button's row when it is shown.
+			set { helpButtonVisible = value; btnHelp.Top = btnOk.Top; btnHelp.Visible = value; }
 		}
 
 		/// <summary>
