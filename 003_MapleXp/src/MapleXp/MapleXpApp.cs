@@ -441,17 +441,29 @@ namespace MapleXp
 
 		internal static void GotoWebsite()
 		{
-			System.Diagnostics.Process.Start("http://www.product.example/");
+			OpenWebPage("http://www.product.example/");
 		}
 
 		internal static void GotoWebForum()
 		{
-			System.Diagnostics.Process.Start("http://forum.product.example/");
+			OpenWebPage("http://forum.product.example/");
 		}
 
 		internal static void GotoWebDonations()
 		{
-			System.Diagnostics.Process.Start("http://www.product.example/donations/");
+			OpenWebPage("http://www.product.example/donations/");
+		}
+
+		/// <summary>
+		/// Mono's shell execution on Linux gives up on a web address once it has found xdg-open,
+		/// so there the address is handed to xdg-open itself.
+		/// </summary>
+		private static void OpenWebPage(string url)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", url);
+			else
+				System.Diagnostics.Process.Start(url);
 		}
 
 		#endregion
