@@ -1,0 +1,116 @@
+namespace MapleXp.Tests
+{
+	using System;
+	using System.Collections.Generic;
+	using System.IO;
+	using System.Reflection;
+	using System.Windows.Forms;
+
+	/// <summary>
+	/// Runs the program as MapleXpApp.Main does, under Xvfb, and acts on it from a timer: each step
+	/// runs once the main window shows, then the main window is closed as File > Exit does.
+	/// Settings go to a folder of the tests' own, and stubs/bin (the browser stand-in) is on PATH.
+	/// </summary>
+	static class AppRun
+	{
+		static AppRun()
+		{
+			if (Environment.GetEnvironmentVariable("XDG_DATA_HOME") == null)
+				Environment.SetEnvironmentVariable("XDG_DATA_HOME", TempPath(""));
+			string stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(AppRun).Assembly.Location), "../../../../../stubs/bin"));
+			Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+		}
+
+		public static string TempPath(string extension)
+		{
+			return Path.Combine(Path.GetTempPath(), "maplexp-app-" + Guid.NewGuid().ToString("N") + extension);
+		}
+
+		/// <summary>A copy of the bundled empty database.</summary>
+		public static string NewDb()
+		{
+			string path = TempPath(".mdb");
+			using (Stream s = DbResource.GetDbResource())
+			using (FileStream f = File.Create(path))
+				s.CopyTo(f);
+			return path;
+		}
+
+		public static int Run(string[] args, params Action<MapleXpApp>[] steps)
+		{
+			int next = 0;
+			Exception failure = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				MapleXpApp app = MapleXpApp.GetApp();
+				if (app == null || app.MainForm == null || !app.MainForm.Visible) return;
+				timer.Stop();
+				try
+				{
+					if (next < steps.Length)
+					{
+						steps[next++](app);
+						timer.Start();
+						return;
+					}
+				}
+				catch (Exception e)
+				{
+					failure = e;
+				}
+				timer.Dispose();
+				Field<MenuItem>(app.MainForm, "menuItemExit").PerformClick();
+			};
+			timer.Start();
+			int result = MapleXpApp.Main(args);
+			timer.Dispose();
+			if (failure != null) throw new Exception("A step failed", failure);
+			Assert(next == steps.Length, "the program ended before every step ran");
+			return result;
+		}
+
+		/// <summary>Acts on the first shown form (a dialog or message box) that fits.</summary>
+		public static void WhenShown(Predicate<Form> which, Action<Form> act)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (!f.Visible || !which(f)) continue;
+					timer.Dispose();
+					act(f);
+					return;
+				}
+			};
+			timer.Start();
+		}
+
+		/// <summary>Closes the next message box and gives its text.</summary>
+		public static List<string> CloseMessageBox()
+		{
+			List<string> texts = new List<string>();
+			WhenShown(f => f.GetType().Name == "MessageBoxForm", delegate(Form f)
+			{
+				texts.Add(f.Text);
+				foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+					if (fi.FieldType == typeof(string)) texts.Add((string)fi.GetValue(f));
+				f.Close();
+			});
+			return texts;
+		}
+
+		public static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+		}
+
+		static void Assert(bool condition, string message)
+		{
+			if (!condition) throw new Exception(message);
+		}
+	}
+}
