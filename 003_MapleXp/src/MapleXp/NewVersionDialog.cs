@@ -54,6 +54,9 @@ namespace MapleXp
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			// Mono does not move the inherited bottom-anchored buttons when InitializeComponent
+			// sets the ClientSize with layout suspended; the Help button follows btnOk's row.
+			btnOk.Top = ClientSize.Height - 32;
 
 			// The handler is attached here because tbControl only exists once InitializeComponent
 			// has run.
@@ -656,6 +659,9 @@ namespace MapleXp
 			changeLog.Select(start, text.Length);
 			changeLog.SelectionFont = boldOrItalic ? 
 				GetFontBold() : GetFontItalic();
+			// Text appended later would take the font of the text before it.
+			changeLog.Select(changeLog.TextLength, 0);
+			changeLog.SelectionFont = changeLog.Font;
 		}
 	
 		private bool AddChangeLog2( bool stable, ArrayList logEntries, Version fromVersion, Version toVersion )
