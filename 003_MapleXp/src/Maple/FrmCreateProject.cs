@@ -56,6 +56,9 @@ namespace Maple
 			this.lblDescription = new System.Windows.Forms.Label();
 			this.txtDescription = new System.Windows.Forms.TextBox();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
+			// The dialog takes its size before layout is suspended: Mono moves the anchored
+			// buttons of the base dialog only on a resize made while layout runs.
+			resources.ApplyResources(this, "$this");
 			this.SuspendLayout();
 			// 
 			// btnOk
@@ -92,7 +95,6 @@ namespace Maple
 			// 
 			// FrmCreateProject
 			// 
-			resources.ApplyResources(this, "$this");
 			this.Controls.Add(this.lblName);
 			this.Controls.Add(this.txtName);
 			this.Controls.Add(this.lblDescription);

@@ -72,6 +72,9 @@ namespace Maple
 			this.txtDescription = new System.Windows.Forms.TextBox();
 			this.chkQuickLink = new System.Windows.Forms.CheckBox();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
+			// The dialog takes its size before layout is suspended: Mono moves the anchored
+			// buttons of the base dialog only on a resize made while layout runs.
+			resources.ApplyResources(this, "$this");
 			this.SuspendLayout();
 			// 
 			// btnOk
@@ -133,7 +136,6 @@ namespace Maple
 			// 
 			// FrmCreateTask
 			// 
-			resources.ApplyResources(this, "$this");
 			this.Controls.Add(this.lblProject);
 			this.Controls.Add(this.lblProjectName);
 			this.Controls.Add(this.lblParent);

@@ -69,6 +69,9 @@ namespace Maple
 			this.lblCreatedValue = new System.Windows.Forms.Label();
 			this.chkArchival = new System.Windows.Forms.CheckBox();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
+			// The dialog takes its size before layout is suspended: Mono moves the anchored
+			// buttons of the base dialog only on a resize made while layout runs.
+			resources.ApplyResources(this, "$this");
 			this.SuspendLayout();
 			// 
 			// btnOk
@@ -120,7 +123,6 @@ namespace Maple
 			// 
 			// FrmProjectInfo
 			// 
-			resources.ApplyResources(this, "$this");
 			this.Controls.Add(this.lblName);
 			this.Controls.Add(this.txtName);
 			this.Controls.Add(this.lblDescription);

@@ -93,9 +93,6 @@ namespace Maple
 			if ( winSettings.ValidData )
 			{
 				viewArchivals = winSettings.ArchivalProjects;
-				// The splitter position is applied only from valid saved data. Otherwise the
-				// designer's layout is kept.
-				vertSplitter.SplitPosition = winSettings.SplitterPosition;
 			}
 
 			mProjectManager =
@@ -170,6 +167,11 @@ namespace Maple
 			// status bar and fills the tasks itself. Later reloads, such as from the archival
 			// toggle, do go through this handler.
 			lvProjects.SelectedIndexChanged += new EventHandler(lvProjects_SelectedIndexChanged);
+			// The splitter position is applied only from valid saved data, here after Mono has
+			// scaled the layout to the font, so the saved position is not scaled again. Otherwise
+			// the designer's layout is kept.
+			if ( winSettings.ValidData )
+				vertSplitter.SplitPosition = winSettings.SplitterPosition;
 			
 			base.OnLoad(e);
 		}

@@ -65,6 +65,9 @@ namespace Maple
 			this.txtDescription = new System.Windows.Forms.TextBox();
 			this.chkQuickLink = new System.Windows.Forms.CheckBox();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
+			// The dialog takes its size before layout is suspended: Mono moves the anchored
+			// buttons of the base dialog only on a resize made while layout runs.
+			resources.ApplyResources(this, "$this");
 			this.SuspendLayout();
 			// 
 			// btnOk
@@ -106,7 +109,6 @@ namespace Maple
 			// 
 			// FrmTaskInfo
 			// 
-			resources.ApplyResources(this, "$this");
 			this.Controls.Add(this.lblName);
 			this.Controls.Add(this.txtName);
 			this.Controls.Add(this.lblDescription);

@@ -40,6 +40,40 @@ namespace MapleXp
 				ClientSize = winSettings.clientSize;
 				WindowState = winSettings.state;
 			}
+			if (Menu != null)
+				foreach (MenuItem item in Menu.MenuItems)
+					item.Popup += new EventHandler(MenuItem_Popup);
+		}
+
+		/// <summary>
+		/// Mono shows a child window's menu merged into the main menu as copies of its items, so
+		/// what the window's own Popup handler sets on its items (Enabled, Checked) would not reach
+		/// the items shown. Run after that handler, this copies the state over, item by text.
+		/// </summary>
+		private void MenuItem_Popup(object sender, EventArgs e)
+		{
+			MenuItem shown = (MenuItem)sender;
+			foreach (MenuItem own in Menu.MenuItems)
+			{
+				if (own == shown || own.Text != shown.Text) continue;
+				foreach (MenuItem shownSub in shown.MenuItems)
+					foreach (MenuItem ownSub in own.MenuItems)
+						if (ownSub.Text == shownSub.Text)
+						{
+							shownSub.Enabled = ownSub.Enabled;
+							shownSub.Checked = ownSub.Checked;
+						}
+			}
+		}
+
+		/// <summary>
+		/// Mono scales a form to its font (AutoScale) just before Load, the restored size with it;
+		/// the saved size is a scaled one already, so it is given again here.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			if (winSettings.ValidCore) ClientSize = winSettings.clientSize;
+			base.OnLoad(e);
 		}
 
 		public void RequestHelp()
