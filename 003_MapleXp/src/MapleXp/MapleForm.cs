@@ -72,7 +72,7 @@ namespace MapleXp
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
-			if (winSettings.ValidCore) ClientSize = winSettings.clientSize;
+			if (winSettings.ValidCore && WindowState == FormWindowState.Normal) ClientSize = winSettings.clientSize;
 			base.OnLoad(e);
 		}
 
