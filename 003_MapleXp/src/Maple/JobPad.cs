@@ -51,7 +51,7 @@ namespace Maple
 		private MapleXp.ActivityDurationFormatter durationFormatter;
 		private System.Windows.Forms.ToolBarButton toolbarButton;
 		private bool viewRegular;
-		private int regularHeight;
+		private Size savedClientSize = Size.Empty;
 		private string storedDescription = string.Empty;
 		#endregion
 
@@ -62,7 +62,6 @@ namespace Maple
 			winSettings = sett;
 			toolbarButton = button;
 			InitializeComponent();
-			regularHeight = ClientSize.Height;
 
 			MapleXp.MapleXpApp app = MapleXp.MapleXpApp.GetApp();
 			settingsStat = app.SettingsStat;
@@ -70,14 +69,15 @@ namespace Maple
 			settingsStat.JobPadRegularChanged += new EventHandler(SettingsStat_JobPadRegularChanged);
 			settingsStat.DateTimeFormatterChanged += new EventHandler(SettingsStat_DateTimeFormatterChanged);
 
-			// The saved size belongs to the view it was taken in; the other view starts with its
-			// own height.
 			bool regular = settingsStat.WindowJobPadRegular;
-			SetupView(regular, winSettings.ValidCore && winSettings.LastViewRegular == regular);
+			SetupView(regular);
 			if (winSettings.ValidCore)
 			{
 				StartPosition = FormStartPosition.Manual;
 				Location = winSettings.location;
+				// The saved height belongs to the view it was taken in; the other view keeps its own.
+				savedClientSize = new Size(winSettings.clientSize.Width,
+					(winSettings.LastViewRegular == regular) ? winSettings.clientSize.Height : 0);
 			}
 
 			bsJobPad = app.Business.GetInstanceOfJobPad();
@@ -227,21 +227,30 @@ namespace Maple
 		}
 
 		/// <summary>
+		/// The saved size is set after the form has scaled itself to the font at load, else it
+		/// would be scaled a second time.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (!savedClientSize.IsEmpty)
+			{
+				ClientSize = new Size(savedClientSize.Width, (savedClientSize.Height > 0) ? savedClientSize.Height : ClientSize.Height);
+			}
+		}
+
+		/// <summary>
 		/// The compact view hides the details and shows one line above the buttons instead.
 		/// </summary>
-		private void SetupView(bool regular, bool useSavedSize)
+		private void SetupView(bool regular)
 		{
 			viewRegular = regular;
 			pnlDetails.Visible = regular;
 			lblCompact.Visible = !regular;
-			if (useSavedSize)
-			{
-				ClientSize = winSettings.clientSize;
-			}
-			else
-			{
-				ClientSize = new Size(ClientSize.Width, regular ? regularHeight : regularHeight - pnlDetails.Height + lblCompact.Bottom);
-			}
+			// Mono leaves a hidden control out when the pad's width changes; it gets it when shown.
+			Control shown = regular ? (Control)pnlDetails : lblCompact;
+			shown.Width = ClientSize.Width - 2 * shown.Left;
+			ClientSize = new Size(ClientSize.Width, (regular ? pnlDetails.Bottom : lblCompact.Bottom) + pnlButtons.Height);
 		}
 
 		#endregion
@@ -576,7 +585,8 @@ namespace Maple
 			using (MapleXp.TaskChooser dlg = new MapleXp.TaskChooser())
 			{
 				dlg.Initialize((bsJobPad.ActiveTask != null) ? bsJobPad.ActiveTask.TaskId : TpInt32.Null);
-				if (Cedar.Forms.DialogBoxStack.ShowDialogBox(dlg, this) != DialogResult.OK) return;
+				// Over the main window: centred on the small pad it may leave the screen.
+				if (Cedar.Forms.DialogBoxStack.ShowDialogBox(dlg, (Owner != null) ? Owner : this) != DialogResult.OK) return;
 				chosenTask = dlg.ChosenTask;
 			}
 			ExecuteJobOperation(new OperationJob(JobAction.Start, descOld, chosenTask));
@@ -642,7 +652,7 @@ namespace Maple
 
 		private void SettingsStat_JobPadRegularChanged(object sender, EventArgs e)
 		{
-			SetupView(settingsStat.WindowJobPadRegular, false);
+			SetupView(settingsStat.WindowJobPadRegular);
 		}
 
 		private void SettingsStat_DateTimeFormatterChanged(object sender, EventArgs e)
