@@ -150,11 +150,6 @@ namespace Maple
 						}
 						throw;
 					}
-					if (!sett.ValidCore)
-					{	// First start: near the main window's upper right corner.
-						gSingleton.StartPosition = FormStartPosition.Manual;
-						gSingleton.Location = new Point(Math.Max(mdi.Left, mdi.Right - gSingleton.Width - 32), mdi.Top + 96);
-					}
 					gSingleton.Owner = mdi;
 					gSingleton.Show();
 				}
@@ -228,7 +223,8 @@ namespace Maple
 
 		/// <summary>
 		/// The saved size is set after the form has scaled itself to the font at load, else it
-		/// would be scaled a second time.
+		/// would be scaled a second time. Without saved settings the pad goes near the main
+		/// window's upper right corner.
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
@@ -236,6 +232,10 @@ namespace Maple
 			if (!savedClientSize.IsEmpty)
 			{
 				ClientSize = new Size(savedClientSize.Width, (savedClientSize.Height > 0) ? savedClientSize.Height : ClientSize.Height);
+			}
+			else if (Owner != null)
+			{
+				Location = new Point(Math.Max(Owner.Left, Owner.Right - Width - 32), Owner.Top + 96);
 			}
 		}
 
