@@ -22,6 +22,9 @@ namespace Maple
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			// The frame lays out no controls of its own; scaling it to the font as it loads would
+			// grow the restored size again at every start.
+			this.AutoScale = false;
 
 			// Preserve the database panel text as this appears
 			//	to vary. We'll use this string to communicate
