@@ -27,8 +27,9 @@ namespace Maple {
       this.mSettings = sett;
 
       this.bsActivitiesList.Refresh += new EventHandler( bsActivitiesList_Refresh );
-      // The settings outlive the window, so the handler goes with the list view.
-      this.mSettings.ActivitySecsChanged += new EventHandler( mSettings_ActivitySecsChanged );
+      // The settings outlive the window, so the handlers go with the list view.
+      this.mSettings.ActivitySecsChanged += new EventHandler( RefreshDurations );
+      MapleXpApp.GetApp().Business.VxSettings.TimeQuantumOrFormulaChanged += new EventHandler( RefreshDurations );
       this.mControlledListView.Disposed += new EventHandler( mControlledListView_Disposed );
     }
 
@@ -150,7 +151,10 @@ namespace Maple {
       }
     }
 
-    private void mSettings_ActivitySecsChanged( object sender, EventArgs e )
+    /// <summary>
+    /// The seconds of the format or the time quantum changed.
+    /// </summary>
+    private void RefreshDurations( object sender, EventArgs e )
     {
       foreach( ListViewItem lvi in this.mControlledListView.Items )
         lvi.SubItems[4].Text = this.FormatDuration( (IBrowseActivity)lvi.Tag );
@@ -158,7 +162,8 @@ namespace Maple {
 
     private void mControlledListView_Disposed( object sender, EventArgs e )
     {
-      this.mSettings.ActivitySecsChanged -= new EventHandler( mSettings_ActivitySecsChanged );
+      this.mSettings.ActivitySecsChanged -= new EventHandler( RefreshDurations );
+      MapleXpApp.GetApp().Business.VxSettings.TimeQuantumOrFormulaChanged -= new EventHandler( RefreshDurations );
       this.bsActivitiesList.Refresh -= new EventHandler( bsActivitiesList_Refresh );
     }
 

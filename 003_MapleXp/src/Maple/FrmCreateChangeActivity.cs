@@ -125,7 +125,8 @@ namespace Maple
 			if(IsNew)
 			{
 				// A new activity starts and finishes now; the user sets the period.
-				started = finished = TpDateTime.NowSec.Native;
+				DateTime now = DateTime.Now;
+				started = finished = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
 				txtDescription.Text = bsNewActivity.Description.IsNull ?
 					string.Empty : bsNewActivity.Description.Native;
 			}
@@ -319,6 +320,9 @@ namespace Maple
 			this.lblDescription = new System.Windows.Forms.Label();
 			this.txtDescription = new System.Windows.Forms.TextBox();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
+			// The dialog takes its size before the layout is suspended, so the button row of the
+			// base moves to the new bottom.
+			this.ClientSize = new System.Drawing.Size(384, 304);
 			this.gbTask.SuspendLayout();
 			this.SuspendLayout();
 
@@ -390,7 +394,6 @@ namespace Maple
 			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
 
-			this.ClientSize = new System.Drawing.Size(384, 304);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 				this.gbTask, this.lblStarted, this.dtpStarted, this.lblFinished, this.dtpFinished,
 				this.lblDurationCaption, this.lblDuration, this.lblDescription, this.txtDescription});

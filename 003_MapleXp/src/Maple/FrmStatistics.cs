@@ -125,6 +125,12 @@ namespace Maple
 			this.InitializeComponentMaple();
 			// The pickers must already exist, so this call follows InitializeComponent.
 			this.SetupPickers();
+			// Mono's picker raises no ValueChanged when its box is checked or cleared (by a click or
+			// the space bar); these pass the new state on, as the Windows picker does.
+			this.dtRangeFrom.MouseUp += new MouseEventHandler(delegate { dtRangeFrom_ValueChanged(dtRangeFrom, EventArgs.Empty); });
+			this.dtRangeFrom.KeyUp += new KeyEventHandler(delegate { dtRangeFrom_ValueChanged(dtRangeFrom, EventArgs.Empty); });
+			this.dtRangeTo.MouseUp += new MouseEventHandler(delegate { dtRangeTo_ValueChanged(dtRangeTo, EventArgs.Empty); });
+			this.dtRangeTo.KeyUp += new KeyEventHandler(delegate { dtRangeTo_ValueChanged(dtRangeTo, EventArgs.Empty); });
 
 			MapleXpApp app = MapleXpApp.GetApp();
 			IxBusiness busdm = app.Business;
@@ -174,12 +180,13 @@ namespace Maple
 				dtRangeTo.Checked = false;
 			}
 
-			// These three handlers attach the form to the application settings. Dispose must
-			// detach the same three, or the settings would keep the form reachable after it
+			// These handlers attach the form to the application and database settings. Dispose must
+			// detach the same ones, or the settings would keep the form reachable after it
 			// closes.
 			app.SettingsStat.StatisticsDropDownChanged += new EventHandler(SettingsStat_StatisticsDropDownChanged);
 			app.SettingsStat.StatisticsSecsChanged += new EventHandler(SettingsStat_StatisticsSecsChanged);
 			app.SettingsStat.DateTimeFormatterChanged += new EventHandler(SettingsStat_DateTimeFormatterChanged);
+			busdm.VxSettings.TimeQuantumOrFormulaChanged += new EventHandler(VxSettings_TimeQuantumOrFormulaChanged);
 			// The dropdown event only reports later changes, so the current style is applied once
 			// here.
 			this.DropDownChanged();
@@ -212,6 +219,7 @@ namespace Maple
 				app.SettingsStat.StatisticsDropDownChanged -= new EventHandler(SettingsStat_StatisticsDropDownChanged);
 				app.SettingsStat.StatisticsSecsChanged -= new EventHandler(SettingsStat_StatisticsSecsChanged);
 				app.SettingsStat.DateTimeFormatterChanged -= new EventHandler(SettingsStat_DateTimeFormatterChanged);
+				app.Business.VxSettings.TimeQuantumOrFormulaChanged -= new EventHandler(VxSettings_TimeQuantumOrFormulaChanged);
 
 				// Empty the singleton marker
 				gSingleton = null;
@@ -1786,6 +1794,15 @@ namespace Maple
 		/// </summary>
 		private void SettingsStat_StatisticsSecsChanged(object sender, EventArgs e)
 		{
+			this.DisplaySummary();
+		}
+
+		/// <summary>
+		/// The rounded durations are computed by the query, so a new quantum queries again.
+		/// </summary>
+		private void VxSettings_TimeQuantumOrFormulaChanged(object sender, EventArgs e)
+		{
+			this.bsStatistics.QueryStatistics();
 			this.DisplaySummary();
 		}
 
