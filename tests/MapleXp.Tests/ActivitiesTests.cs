@@ -234,6 +234,21 @@ namespace MapleXp.Tests
 				Assert.Equal(0, combo.SelectedIndex);
 				Activity(app.Business, NewTask(app.Business, Root(app.Business, "Alpha"), "Test"), Day.AddHours(20), 60, "Late");
 				Assert.EndsWith("Alpha|Test|0:01:00|Late;", Rows(w));
+
+				// the selected project deleted elsewhere: back to all projects
+				combo.SelectedIndex = 4;
+				Assert.Equal("Gamma|Gamma|0:01:00|;", Rows(w));
+				app.Business.VxSettings.PolicyProjectDelete = PolicyProjectDelete.AlwaysDelete;
+				using (IListOfProjects list = app.Business.GetInstanceOfProjectList())
+				{
+					list.QueryProjects(true);
+					IBrowseProject gamma = null;
+					foreach (IBrowseProject p in list)
+						if (p.Name.Native == "Gamma") gamma = p;
+					Assert.True(gamma.Delete().Successful);
+				}
+				Assert.Equal("(All projects)", combo.SelectedItem.ToString());
+				Assert.Equal(3, Ctl<ListView>(w, "lvActivities").Items.Count);
 			});
 		}
 
