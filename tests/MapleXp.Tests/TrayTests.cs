@@ -194,11 +194,12 @@ namespace MapleXp.Tests
 		{
 			string path = Db(true, "Build");
 			List<string> opened = null, first = null, second = null;
-			string setTime = null;
+			string setTime = null, now = null;
 			AppRun.Run(new string[0], app =>
 			{
 				SettingsStat s = app.SettingsStat;
 				TimeSpan tooLate = s.RemindTooLateTime;
+				int everyMins = s.RemindEveryMinMins, tooLongMins = s.RemindTooLongMins, warnMins = s.DbOpenWarnMinutes;
 				s.DbOpenWarnIfRunning = true;
 				s.DbOpenWarnMinutes = 0;
 				HoldBalloons(app);
@@ -212,6 +213,7 @@ namespace MapleXp.Tests
 				s.SettingsFinished();
 				setTime = DateTime.Today.Add(s.RemindTooLateTime).ToShortTimeString();
 				System.Threading.Thread.Sleep(1100);
+				now = DateTime.Now.ToShortTimeString();
 				Tick(app);
 				first = Balloons(app);
 				Tick(app);
@@ -219,6 +221,9 @@ namespace MapleXp.Tests
 
 				s.RemindEveryMinCheck = s.RemindTooLongCheck = s.RemindTooLateCheck = s.DbOpenWarnIfRunning = false;
 				s.RemindTooLateTime = tooLate;
+				s.RemindEveryMinMins = everyMins;
+				s.RemindTooLongMins = tooLongMins;
+				s.DbOpenWarnMinutes = warnMins;
 			});
 			Assert.Single(opened);
 			Assert.StartsWith("MapleXp: A task has been running in this database for a long time.", opened[0]);
@@ -227,7 +232,7 @@ namespace MapleXp.Tests
 			string everyMin = "MapleXp reminder: You are still working on the task \"Build\" of the project \"Alpha\". It has been running for 0 min.";
 			Assert.Equal(new[] {
 				everyMin,
-				"MapleXp reminder: It is already " + DateTime.Now.ToShortTimeString() + ". You wanted to finish work at " + setTime + ".",
+				"MapleXp reminder: It is already " + now + ". You wanted to finish work at " + setTime + ".",
 				"MapleXp reminder: The task \"Build\" of the project \"Alpha\" has been running for 0 min, longer than the 0 minutes you set." }, first);
 			Assert.Equal(new[] { everyMin }, second);			// the too-long and too-late ones come once
 		}
