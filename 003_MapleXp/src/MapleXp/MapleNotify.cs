@@ -571,6 +571,7 @@ namespace MapleXp
       this.trayIcon.DoubleClick += new System.EventHandler(this.trayIcon_DoubleClick);
       miNoValidTasks = new QuickTaskMenuItem(null);
       miNoValidTasks.Enabled = false;
+      miNoValidTasks.Text = resources.GetString("miNoValidTasks.Text");
       this.miOpenMapleXp = new System.Windows.Forms.MenuItem(resources.GetString("miOpenMapleXp.Text"));
       this.miOpenMapleXp.DefaultItem = true;
       this.miOpenMapleXp.Click += new System.EventHandler(this.miOpenMapleXp_Click);

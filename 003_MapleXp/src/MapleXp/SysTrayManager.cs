@@ -255,6 +255,7 @@ namespace MapleXp
 		/// </summary>
 		private void InitializeComponent()
 		{
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TaskChooser));
             this.gbTasks = new System.Windows.Forms.GroupBox();
             this.tvTasks = new System.Windows.Forms.TreeView();
             this.gbTasks.SuspendLayout();
@@ -278,7 +279,7 @@ namespace MapleXp
             this.gbTasks.Size = new System.Drawing.Size(376, 376);
             this.gbTasks.TabIndex = 1;
             this.gbTasks.TabStop = false;
-            this.gbTasks.Text = "Select a task:";
+            this.gbTasks.Text = resources.GetString("gbTasks.Text");
             // 
             // tvTasks
             // 
@@ -300,7 +301,7 @@ namespace MapleXp
             this.HelpButtonVisible = true;
             this.Name = "TaskChooser";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Task selection";
+            this.Text = resources.GetString("$this.Text");
             this.Controls.SetChildIndex(this.gbTasks, 0);
             this.gbTasks.ResumeLayout(false);
             this.ResumeLayout(false);
