@@ -36,6 +36,18 @@ namespace MapleXp
 			if (winSettings.ValidCore)
 			{
 				StartPosition = FormStartPosition.Manual;
+			}
+		}
+
+		/// <summary>
+		/// The saved geometry is applied after Form.OnLoad, whose autoscaling (the font wider
+		/// than AutoScaleBaseSize) would otherwise scale the size, already scaled once, again.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (winSettings.ValidCore)
+			{
 				Location = winSettings.location;
 				ClientSize = winSettings.clientSize;
 				WindowState = winSettings.state;
