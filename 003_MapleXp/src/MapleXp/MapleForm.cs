@@ -78,16 +78,6 @@ namespace MapleXp
 			}
 		}
 
-		/// <summary>
-		/// Mono scales a form to its font (AutoScale) just before Load, the restored size with it;
-		/// the saved size is a scaled one already, so it is given again here.
-		/// </summary>
-		protected override void OnLoad(EventArgs e)
-		{
-			if (winSettings.ValidCore && WindowState == FormWindowState.Normal) ClientSize = winSettings.clientSize;
-			base.OnLoad(e);
-		}
-
 		public void RequestHelp()
 		{
 			MapleXpApp.Help(WndHelpEntry);
