@@ -85,7 +85,7 @@ namespace Maple {
       IBrowseActivity act = this.SelectedActivity;
       Dbg.ConditionNull( act, "A valid selection of one activity expected" );
 
-      ApplicationCore.ExecuteOperation( new OperationDeleteActivity( act ) );
+      ApplicationCore.ExecuteOperation( new OperationRecord( new OperationRecord.RecordCall( act.Delete ), AppString.DeleteActivityFailed ) );
     }
 
     public void SetupDateTimeColumns()
@@ -165,32 +165,6 @@ namespace Maple {
       this.mSettings.ActivitySecsChanged -= new EventHandler( RefreshDurations );
       MapleXpApp.GetApp().Business.VxSettings.TimeQuantumOrFormulaChanged -= new EventHandler( RefreshDurations );
       this.bsActivitiesList.Refresh -= new EventHandler( bsActivitiesList_Refresh );
-    }
-
-    /// <summary>
-    /// Deletes one activity (the business asks first if its policy says so).
-    /// </summary>
-    private sealed class OperationDeleteActivity : FwkOperation
-    {
-      private IBrowseActivity activity;
-
-      public OperationDeleteActivity( IBrowseActivity act )
-      {
-        Dbg.ParameterIsNull( act, "act" );
-        this.activity = act;
-      }
-
-      public override INotification Execute()
-      {
-        return this.activity.Delete();
-      }
-
-      public override string ExceptionDescription
-      {
-        get {
-          return MapleXpApp.GetApp().GetFormattedString( AppString.DeleteActivityFailed );
-        }
-      }
     }
     #endregion
   }

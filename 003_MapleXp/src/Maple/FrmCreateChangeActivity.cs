@@ -206,7 +206,9 @@ namespace Maple
 			}
 
 			// A failed operation has been reported; the dialog stays open to try again.
-			if(ApplicationCore.ExecuteOperation(new OperationSaveActivity(this)).NotSuccessful)
+			if(ApplicationCore.ExecuteOperation(new MapleXp.OperationRecord(IsNew ?
+				new MapleXp.OperationRecord.RecordCall(bsNewActivity.Create) : new MapleXp.OperationRecord.RecordCall(bsModifyActivity.Save),
+				IsNew ? MapleXp.AppString.CreateActivityFailed : MapleXp.AppString.ModifyActivityFailed)).NotSuccessful)
 				return;
 
 			DialogResult = DialogResult.OK;
@@ -240,36 +242,6 @@ namespace Maple
 				MapleXp.HelpEntry.DialogCreateOneActivity : MapleXp.HelpEntry.DialogModifyOneActivity);
 			base.OnHelpClicked();
 		} // OnHelpClicked
-
-
-		// ---- ---- ---- ---- operation ---- ---- ---- ----
-
-		/// <summary>
-		/// Creates or saves the dialog's activity.
-		/// </summary>
-		sealed class OperationSaveActivity : FwkOperation
-		{
-			FrmCreateChangeActivity dlg;
-
-			internal OperationSaveActivity(FrmCreateChangeActivity dlg)
-			{
-				this.dlg = dlg;
-			}
-
-			public override INotification Execute()
-			{
-				return dlg.IsNew ? dlg.bsNewActivity.Create() : dlg.bsModifyActivity.Save();
-			}
-
-			public override string ExceptionDescription
-			{
-				get
-				{
-					return MapleXp.MapleXpApp.GetApp().GetFormattedString(dlg.IsNew ?
-						MapleXp.AppString.CreateActivityFailed : MapleXp.AppString.ModifyActivityFailed);
-				}
-			}
-		} // class OperationSaveActivity
 
 
 		// ---- ---- ---- ---- ---- ---- ---- ---- ----

@@ -118,7 +118,7 @@ namespace Maple
 
 			bsProject.Name = txtName.Text;
 			bsProject.Description = txtDescription.Text;
-			if( ApplicationCore.ExecuteOperation( new OperationCreateProject( bsProject ) ).Successful )
+			if( ApplicationCore.ExecuteOperation( new OperationRecord( new OperationRecord.RecordCall( bsProject.Create ), AppString.CreateProjectFailed ) ).Successful )
 			{
 				DialogResult = DialogResult.OK;
 				Close();
@@ -130,36 +130,5 @@ namespace Maple
 			MapleXpApp.Help( HelpEntry.DialogCreateOneProject );
 			base.OnHelpClicked();
 		}
-
-		#region Nested Classes
-		/// <summary>
-		/// Creates the project; shows the wait cursor while the database works.
-		/// </summary>
-		class OperationCreateProject : FwkOperation
-		{
-			private INewProject project;
-
-			internal OperationCreateProject( INewProject prj )
-			{
-				Dbg.ParameterIsNull( prj, "prj" );
-				project = prj;
-			}
-
-			protected override bool ShowWaitCursor
-			{
-				get { return true; }
-			}
-
-			public override string ExceptionDescription
-			{
-				get { return MapleXpApp.GetApp().GetFormattedString( AppString.CreateProjectFailed ); }
-			}
-
-			public override INotification Execute()
-			{
-				return project.Create();
-			}
-		}
-		#endregion
 	}
 }

@@ -166,7 +166,7 @@ namespace Maple
 			bsTask.Name = txtName.Text;
 			bsTask.Description = txtDescription.Text;
 			bsTask.QuickLink = chkQuickLink.Checked;
-			if( ApplicationCore.ExecuteOperation( new OperationCreateTask( bsTask ) ).Successful )
+			if( ApplicationCore.ExecuteOperation( new OperationRecord( new OperationRecord.RecordCall( bsTask.Create ), AppString.CreateTaskFailed ) ).Successful )
 			{
 				DialogResult = DialogResult.OK;
 				Close();
@@ -178,36 +178,5 @@ namespace Maple
 			MapleXpApp.Help( HelpEntry.DialogCreateOneTask );
 			base.OnHelpClicked();
 		}
-
-		#region Nested Classes
-		/// <summary>
-		/// Creates the task; shows the wait cursor while the database works.
-		/// </summary>
-		class OperationCreateTask : FwkOperation
-		{
-			private INewTask task;
-
-			internal OperationCreateTask( INewTask newTask )
-			{
-				Dbg.ParameterIsNull( newTask, "newTask" );
-				task = newTask;
-			}
-
-			protected override bool ShowWaitCursor
-			{
-				get { return true; }
-			}
-
-			public override string ExceptionDescription
-			{
-				get { return MapleXpApp.GetApp().GetFormattedString( AppString.CreateTaskFailed ); }
-			}
-
-			public override INotification Execute()
-			{
-				return task.Create();
-			}
-		}
-		#endregion
 	}
 }

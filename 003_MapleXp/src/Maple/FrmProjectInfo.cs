@@ -150,7 +150,7 @@ namespace Maple
 			bsProject.Name = txtName.Text;
 			bsProject.Description = txtDescription.Text;
 			bsProject.Archival = chkArchival.Checked;
-			if( ApplicationCore.ExecuteOperation( new OperationModifyProject( bsProject ) ).Successful )
+			if( ApplicationCore.ExecuteOperation( new OperationRecord( new OperationRecord.RecordCall( bsProject.Save ), AppString.ModifyProjectFailed ) ).Successful )
 			{
 				DialogResult = DialogResult.OK;
 				Close();
@@ -162,36 +162,5 @@ namespace Maple
 			MapleXpApp.Help( HelpEntry.DialogModifyOneProject );
 			base.OnHelpClicked();
 		}
-
-		#region Nested Classes
-		/// <summary>
-		/// Saves the project; shows the wait cursor while the database works.
-		/// </summary>
-		class OperationModifyProject : FwkOperation
-		{
-			private IModifyProject project;
-
-			internal OperationModifyProject( IModifyProject prj )
-			{
-				Dbg.ParameterIsNull( prj, "prj" );
-				project = prj;
-			}
-
-			protected override bool ShowWaitCursor
-			{
-				get { return true; }
-			}
-
-			public override string ExceptionDescription
-			{
-				get { return MapleXpApp.GetApp().GetFormattedString( AppString.ModifyProjectFailed ); }
-			}
-
-			public override INotification Execute()
-			{
-				return project.Save();
-			}
-		}
-		#endregion
 	}
 }

@@ -134,7 +134,7 @@ namespace Maple
 			bsTask.Name = txtName.Text;
 			bsTask.Description = txtDescription.Text;
 			bsTask.QuickLink = chkQuickLink.Checked;
-			if( ApplicationCore.ExecuteOperation( new OperationModifyTask( bsTask ) ).Successful )
+			if( ApplicationCore.ExecuteOperation( new OperationRecord( new OperationRecord.RecordCall( bsTask.Save ), AppString.ModifyTaskFailed ) ).Successful )
 			{
 				DialogResult = DialogResult.OK;
 				Close();
@@ -146,36 +146,5 @@ namespace Maple
 			MapleXpApp.Help( HelpEntry.DialogModifyOneTask );
 			base.OnHelpClicked();
 		}
-
-		#region Nested Classes
-		/// <summary>
-		/// Saves the task; shows the wait cursor while the database works.
-		/// </summary>
-		class OperationModifyTask : FwkOperation
-		{
-			private IModifyTask task;
-
-			internal OperationModifyTask( IModifyTask modTask )
-			{
-				Dbg.ParameterIsNull( modTask, "modTask" );
-				task = modTask;
-			}
-
-			protected override bool ShowWaitCursor
-			{
-				get { return true; }
-			}
-
-			public override string ExceptionDescription
-			{
-				get { return MapleXpApp.GetApp().GetFormattedString( AppString.ModifyTaskFailed ); }
-			}
-
-			public override INotification Execute()
-			{
-				return task.Save();
-			}
-		}
-		#endregion
 	}
 }
