@@ -36,6 +36,18 @@ namespace MapleXp
 			if (winSettings.ValidCore)
 			{
 				StartPosition = FormStartPosition.Manual;
+			}
+		}
+
+		/// <summary>
+		/// The saved geometry is applied after Form.OnLoad, whose autoscaling (the font wider
+		/// than AutoScaleBaseSize) would otherwise scale the size, already scaled once, again.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (winSettings.ValidCore)
+			{
 				Location = winSettings.location;
 				ClientSize = winSettings.clientSize;
 				WindowState = winSettings.state;
@@ -64,16 +76,6 @@ namespace MapleXp
 							shownSub.Checked = ownSub.Checked;
 						}
 			}
-		}
-
-		/// <summary>
-		/// Mono scales a form to its font (AutoScale) just before Load, the restored size with it;
-		/// the saved size is a scaled one already, so it is given again here.
-		/// </summary>
-		protected override void OnLoad(EventArgs e)
-		{
-			if (winSettings.ValidCore && WindowState == FormWindowState.Normal) ClientSize = winSettings.clientSize;
-			base.OnLoad(e);
 		}
 
 		public void RequestHelp()
