@@ -200,6 +200,38 @@ namespace MapleXp.Tests
 			});
 		}
 
+		[Fact]
+		public void RecentEntryOfTheMergedMenuOpensItsDatabaseWhileAChildWindowIsActive()
+		{
+			string first = AppRun.NewDb(), second = AppRun.NewDb();
+			AppRun.Run(new string[0], app =>
+			{
+				app.OpenDbFromRecent(first);
+				app.OpenDbFromRecent(second);
+				Frame(app).StartProjects(app.SettingsEnvironment.SettingsProjects);
+				// Mono shows the main menu merged with the child's menu as copies of the items.
+				MenuItem file = Shown(app.MainForm.ActiveMdiChild.MergedMenu.MenuItems, Menu(app, "menuTopFile"));
+				MenuItem recent = Shown(file.MenuItems, Menu(app, "mnFileRecent"));
+				Assert.True(recent.MenuItems[0].Checked);
+				Assert.False(recent.MenuItems[1].Checked);
+				recent.MenuItems[1].PerformClick();
+				Assert.Equal(first, app.Business.Name);
+			});
+		}
+
+		/// <summary>The copy of an item in a merged menu, after its Popup.</summary>
+		static MenuItem Shown(Menu.MenuItemCollection items, MenuItem own)
+		{
+			foreach (MenuItem shown in items)
+				if (shown != own && shown.Text == own.Text)
+				{
+					typeof(MenuItem).GetMethod("OnPopup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+						.Invoke(shown, new object[] { EventArgs.Empty });
+					return shown;
+				}
+			throw new Exception("no copy of " + own.Text);
+		}
+
 		static List<Control> AllControls(Control parent)
 		{
 			List<Control> all = new List<Control>();

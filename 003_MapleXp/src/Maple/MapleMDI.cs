@@ -163,6 +163,7 @@ namespace Maple
 			this.menuItemStatusbar.Checked = this.appStatusBar.Visible;
 
 			this.menuItemJopPad.Checked = JobPad.IsVisible;
+			MapleXp.MapleForm.ShowMenuState(this.Menu, sender);
 		}
 
 		private void menuItemToolbar_Click(object sender, System.EventArgs e)
@@ -593,6 +594,7 @@ namespace Maple
 		private void menuTopFile_Popup(object sender, System.EventArgs e)
 		{
 			this.OnMenuFilePopup();
+			MapleXp.MapleForm.ShowMenuState(this.Menu, sender);
 		}
 
 		private void OnMenuFilePopup()
@@ -619,11 +621,16 @@ namespace Maple
 				mi.Checked = currBase != null 
 					&& Cedar.IO.PathEx.Compare( currBase, ((MapleXp.MenuItemPath) mi).Path );
 			}
+			MapleXp.MapleForm.ShowMenuState(this.menuTopFile, sender);
 		}
 
 		private void mip_Click(object sender, System.EventArgs e)
 		{
-			MapleXp.MenuItemPath mip = (MapleXp.MenuItemPath)sender;
+			// A child window's merged menu (Mono) shows a copy: the entry of the same text is the one.
+			MenuItem shown = (MenuItem)sender;
+			foreach (MenuItem mi in this.mnFileRecent.MenuItems)
+				if (mi.Text == shown.Text) shown = mi;
+			MapleXp.MenuItemPath mip = (MapleXp.MenuItemPath)shown;
 			mapleApp.OpenDbFromRecent(mip.Path);
 		}
 

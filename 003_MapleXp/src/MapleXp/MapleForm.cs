@@ -57,15 +57,20 @@ namespace MapleXp
 					item.Popup += new EventHandler(MenuItem_Popup);
 		}
 
-		/// <summary>
-		/// Mono shows a child window's menu merged into the main menu as copies of its items, so
-		/// what the window's own Popup handler sets on its items (Enabled, Checked) would not reach
-		/// the items shown. Run after that handler, this copies the state over, item by text.
-		/// </summary>
 		private void MenuItem_Popup(object sender, EventArgs e)
 		{
+			ShowMenuState(Menu, sender);
+		}
+
+		/// <summary>
+		/// Mono shows a child window's menu merged into the main menu as copies of the items of
+		/// both, so what a Popup handler sets on the own items (Enabled, Checked) would not reach
+		/// the items shown. Run after that handler, this copies the state over, item by text.
+		/// </summary>
+		internal static void ShowMenuState(Menu ownMenu, object sender)
+		{
 			MenuItem shown = (MenuItem)sender;
-			foreach (MenuItem own in Menu.MenuItems)
+			foreach (MenuItem own in ownMenu.MenuItems)
 			{
 				if (own == shown || own.Text != shown.Text) continue;
 				foreach (MenuItem shownSub in shown.MenuItems)
