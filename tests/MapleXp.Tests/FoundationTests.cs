@@ -233,6 +233,38 @@ namespace MapleXp.Tests
 		}
 
 		/// <summary>
+		/// A child window minimised at exit comes back minimised, and restored it takes its last
+		/// normal place and size.
+		/// </summary>
+		[Fact]
+		public void ChildWindowMinimisedAtExitComesBackMinimised()
+		{
+			string db = AppRun.NewDb();
+			Form f = null;
+			AppRun.Run(new string[0], app =>
+			{
+				app.SettingsStat.RestoreEnvironment = true;
+				app.OpenDbFromRecent(db);
+				Assert.True(((MapleMDI)app.MainForm).StartProjects(app.SettingsEnvironment.SettingsProjects));
+				f = app.MainForm.MdiChildren[0];
+				f.Location = new Point(70, 40);
+				f.ClientSize = new Size(430, 170);
+				f.WindowState = FormWindowState.Minimized;
+			});
+			AppRun.Run(new string[0], app =>
+			{
+				app.SettingsStat.RestoreEnvironment = false;
+				f = app.MainForm.MdiChildren[0];
+				Assert.Equal(FormWindowState.Minimized, f.WindowState);
+			}, app =>
+			{
+				f.WindowState = FormWindowState.Normal;
+				Assert.Equal(new Point(70, 40), f.Location);
+				Assert.Equal(new Size(430, 170), f.ClientSize);
+			});
+		}
+
+		/// <summary>
 		/// The eight policies and the short-activity threshold go through the business settings to
 		/// the file and back; an unreadable one keeps the business's value, the others still load.
 		/// </summary>

@@ -13,6 +13,9 @@ namespace MapleXp
 	public abstract class MapleForm : Form
 	{
 		private WinSetting winSettings;
+		private System.Drawing.Point normalLocation;
+		private System.Drawing.Size normalClientSize;
+		private FormWindowState lastState;
 
 		protected MapleForm(WinSetting sett)
 		{
@@ -50,11 +53,21 @@ namespace MapleXp
 			{
 				Location = winSettings.location;
 				ClientSize = winSettings.clientSize;
-				WindowState = winSettings.state;
 			}
 			if (Menu != null)
 				foreach (MenuItem item in Menu.MenuItems)
 					item.Popup += new EventHandler(MenuItem_Popup);
+		}
+
+		/// <summary>
+		/// Mono hands the state to the MDI window manager only after Shown; set before, a
+		/// minimized window would be no icon, and restored it would take its first place and size.
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			if (winSettings.ValidCore)
+				BeginInvoke(new MethodInvoker(delegate { WindowState = winSettings.state; }));
 		}
 
 		private void MenuItem_Popup(object sender, EventArgs e)
@@ -110,21 +123,55 @@ namespace MapleXp
 			base.Dispose();
 		}
 
+		protected override void OnLocationChanged(EventArgs e)
+		{
+			base.OnLocationChanged(e);
+			KeepNormalBounds();
+		}
+
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			KeepNormalBounds();
+		}
+
 		/// <summary>
-		/// A window that never showed (its Create failed) keeps the settings it had. Location and
-		/// size are taken in the Normal state only, like the main window's.
+		/// Location and size are taken in the Normal state only, like the main window's, so a
+		/// window closed minimized or maximized records its last normal ones. Mono restores a
+		/// minimized MDI child to the place and size of its icon; it gets its normal ones back.
+		/// </summary>
+		private void KeepNormalBounds()
+		{
+			if (WindowState != FormWindowState.Normal)
+			{
+				lastState = WindowState;
+				return;
+			}
+			if (lastState == FormWindowState.Minimized)
+			{
+				System.Drawing.Point location = normalLocation;
+				System.Drawing.Size clientSize = normalClientSize;
+				lastState = FormWindowState.Normal;
+				Location = location;
+				ClientSize = clientSize;
+				return;
+			}
+			normalLocation = Location;
+			normalClientSize = ClientSize;
+		}
+
+		/// <summary>
+		/// A window that never showed (its Create failed) keeps the settings it had.
 		/// </summary>
 		private void SaveSettings()
 		{
 			if (!Visible) return;
 
 			RememberSettings();
+			KeepNormalBounds();
 			winSettings.state = WindowState;
-			if (WindowState == FormWindowState.Normal)
-			{
-				winSettings.location = Location;
-				winSettings.clientSize = ClientSize;
-			}
+			winSettings.location = normalLocation;
+			winSettings.clientSize = normalClientSize;
 			winSettings.ValidCore = true;
 			winSettings.ValidData = true;
 		}
