@@ -156,9 +156,21 @@ namespace MapleXp.Tests
 			AppRun.Run(new string[0], app =>
 			{
 				bool help = false;
-				AppRun.WhenShown(f => f is AssemblyListDialog, delegate(Form f) { help = f.Controls["btnHelp"].Visible; f.Close(); });
+				List<string> f1 = null;
+				AppRun.WhenShown(f => f is AssemblyListDialog, delegate(Form f)
+				{
+					help = f.Controls["btnHelp"].Visible;
+					// F1 with the focus on the dialog's list, as the message loop hands the key on.
+					Control list = f.Controls["lvAssemblies"];
+					list.Focus();
+					Message key = Message.Create(list.Handle, 0x100, (IntPtr)Keys.F1, IntPtr.Zero);
+					f1 = AppRun.CloseMessageBox();
+					list.PreProcessMessage(ref key);
+					f.Close();
+				});
 				Menu(app, "menuItemEnvironment").PerformClick();
 				Assert.True(help);
+				Assert.Contains(f1, t => t != null && t.Contains("help is not installed"));
 
 				List<string> message = AppRun.CloseMessageBox();
 				Menu(app, "menuItemHelpTopics").PerformClick();

@@ -27,6 +27,17 @@ namespace Cedar.Forms {
 			base.OnLoad(e);
 		}
 
+		/// <summary>
+		/// Mono hands F1's help request to the focused control only, not up to its form: the
+		/// key gives it to the dialog, wherever the focus is.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData != Keys.F1) return base.ProcessCmdKey(ref msg, keyData);
+			OnHelpRequested(new HelpEventArgs(MousePosition));
+			return true;
+		}
+
 		protected override void OnClosed(EventArgs e)
 		{
 			DialogBoxStack.Remove(this);

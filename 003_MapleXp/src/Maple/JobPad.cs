@@ -631,6 +631,16 @@ namespace Maple
 			MapleXp.MapleXpApp.Help(MapleXp.HelpEntry.DialogJobPadActivity);
 		}
 
+		/// <summary>
+		/// Mono hands F1's help request to the focused control only: the key gives it to the pad.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData != Keys.F1) return base.ProcessCmdKey(ref msg, keyData);
+			OnHelpRequested(new HelpEventArgs(MousePosition));
+			return true;
+		}
+
 		protected override void OnHelpRequested(HelpEventArgs hevent)
 		{
 			MapleXp.MapleXpApp.Help(MapleXp.HelpEntry.DialogJobPadActivity);

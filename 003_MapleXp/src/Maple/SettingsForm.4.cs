@@ -219,6 +219,16 @@ namespace Maple
         }
 
         /// <summary>
+        /// Mono hands F1's help request to the focused control only: the key gives it to the form.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.F1) return base.ProcessCmdKey(ref msg, keyData);
+            OnHelpRequested(new HelpEventArgs(MousePosition));
+            return true;
+        }
+
+        /// <summary>
         /// F1 opens the same tab-specific help as the Help button. Handled is set before the base
         /// call so the request counts as served and is not passed on to a parent window.
         /// </summary>
