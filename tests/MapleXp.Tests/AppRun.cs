@@ -103,6 +103,24 @@ namespace MapleXp.Tests
 			return texts;
 		}
 
+		/// <summary>
+		/// Whether the error mark beside a control shows: Mono draws it as a child of the
+		/// control's parent, which must hold it whole, with no control in front of it (those
+		/// before it in the parent's list).
+		/// </summary>
+		public static bool MarkShows(Control control)
+		{
+			Control.ControlCollection all = control.Parent.Controls;
+			foreach (Control mark in all)
+			{
+				if (mark.GetType().Name != "ErrorWindow" || !mark.Visible) continue;
+				for (int i = 0; i < all.GetChildIndex(mark); i++)
+					if (all[i].Visible && all[i].Bounds.IntersectsWith(mark.Bounds)) return false;
+				return control.Parent.ClientRectangle.Contains(mark.Bounds);
+			}
+			return false;
+		}
+
 		public static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

@@ -279,6 +279,7 @@ namespace MapleXp.Tests
 					hours.Text = "1";
 					Click(w, "btnFinish");
 					Assert.NotEqual("", Ctl<ErrorProvider>(w, "exportErrorProvider").GetError(hours));
+					Assert.True(AppRun.MarkShows(hours));
 					hours.Text = "2";
 				})));
 		}

@@ -99,6 +99,7 @@ namespace MapleXp.Tests
 				desc.Text = new string('x', 256);
 				Click("btnDescription");
 				Assert.Equal("The description can have at most 255 characters.", Ctl<ErrorProvider>("errorProvider").GetError(desc));
+				Assert.True(AppRun.MarkShows(desc));
 				desc.Text = "reading";
 				Click("btnDescription");
 				using (IJobPad job = bs.GetInstanceOfJobPad())

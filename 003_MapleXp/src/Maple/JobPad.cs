@@ -140,6 +140,9 @@ namespace Maple
 					try
 					{
 						gSingleton = new JobPad(sett, button);
+						// Shown first: Mono places the error mark, which LoadData sets, only then right.
+						gSingleton.Owner = mdi;
+						gSingleton.Show();
 						gSingleton.LoadData();
 					}
 					catch
@@ -150,8 +153,6 @@ namespace Maple
 						}
 						throw;
 					}
-					gSingleton.Owner = mdi;
-					gSingleton.Show();
 				}
 				else
 				{
