@@ -64,7 +64,8 @@ namespace MapleXp
 		{
 			OnProject( ProjectChanged, QueryProjectRecord( projectId, QueryRecMode.Browse ) );
 			OnTask( TaskModified, QueryRootTask( projectId ) );
-			OnChanged( JobChanged );
+			if ( IsJobIn( TasksOfProject, projectId ) )
+				OnChanged( JobChanged );
 			OnChanged( DataChanged );
 		}
 
@@ -82,6 +83,7 @@ namespace MapleXp
 				return Notification.Canceled;
 
 			RecTask rootTask = QueryRootTask( projectId );
+			bool jobIn = IsJobIn( TasksOfProject, projectId );
 			using ( IDbTransaction transaction = connection.BeginTransaction() )
 			{
 				DeleteTasksIn( TasksOfProject, projectId );
@@ -91,7 +93,8 @@ namespace MapleXp
 
 			OnProject( ProjectDeleted, recProject );
 			OnTask( TaskDeleted, rootTask );
-			OnChanged( JobChanged );
+			if ( jobIn )
+				OnChanged( JobChanged );
 			OnChanged( DataChanged );
 			return Notification.Success;
 		}
@@ -152,7 +155,8 @@ namespace MapleXp
 			else
 			{
 				OnTask( TaskModified, QueryTaskRecord( recTask.TaskId, QueryRecMode.Browse ) );
-				OnChanged( JobChanged );
+				if ( IsJobIn( SubtreeOfTask, recTask.TaskId ) )
+					OnChanged( JobChanged );
 				OnChanged( DataChanged );
 			}
 			return Notification.Success;
@@ -175,6 +179,7 @@ namespace MapleXp
 				&& !bsLoopback.ConfirmDeleteTask( recTask.Name.Native, hasActivities ) )
 				return Notification.Canceled;
 
+			bool jobIn = IsJobIn( SubtreeOfTask, taskId );
 			using ( IDbTransaction transaction = connection.BeginTransaction() )
 			{
 				DeleteTasksIn( SubtreeOfTask, taskId );
@@ -182,7 +187,8 @@ namespace MapleXp
 			}
 
 			OnTask( TaskDeleted, recTask );
-			OnChanged( JobChanged );
+			if ( jobIn )
+				OnChanged( JobChanged );
 			OnChanged( DataChanged );
 			return Notification.Success;
 		}
@@ -192,6 +198,12 @@ namespace MapleXp
 		private bool IsRunningIn( string sub, Cedar.Data.Types.TpInt32 id )
 		{
 			return Count( sub + "SELECT COUNT(*) FROM CURRENTJOB WHERE CURR_STARTED IS NOT NULL AND CURR_TSK_ID IN (SELECT ID FROM SUB)", "@id", id.NativeDb ) > 0;
+		}
+
+		/// <summary>Whether the current job, running or not, is on one of the tasks.</summary>
+		private bool IsJobIn( string sub, Cedar.Data.Types.TpInt32 id )
+		{
+			return Count( sub + "SELECT COUNT(*) FROM CURRENTJOB WHERE CURR_TSK_ID IN (SELECT ID FROM SUB)", "@id", id.NativeDb ) > 0;
 		}
 
 		private bool HasActivitiesIn( string sub, Cedar.Data.Types.TpInt32 id )

@@ -301,6 +301,17 @@ namespace MapleXp.Tests
 			Assert.Equal("A", pad.ActiveTask.TaskName.Native);
 			Assert.Equal("", pad.ActiveTask.Description.Native);
 			Assert.Equal(7, changed);
+
+			// An edit of another task leaves the job alone; a rename of the running task changes it.
+			IModifyTask other = bs.GetInstanceOfModifyTask(b);
+			other.Description = "elsewhere";
+			Assert.True(other.Save().Successful);
+			Assert.Equal(7, changed);
+			IModifyTask running = bs.GetInstanceOfModifyTask(a);
+			running.Name = "A2";
+			Assert.True(running.Save().Successful);
+			Assert.Equal(8, changed);
+			Assert.Equal("A2", pad.ActiveTask.TaskName.Native);
 			pad.Dispose();
 		}
 
