@@ -13,14 +13,14 @@ namespace Cedar.Forms {
 
 		public AboutDialog()
 		{
-			this.ClientSize = new Size(360, 208);
+			this.ClientSize = new Size(360, 224);
 			this.fontName = new Font(this.Font.FontFamily, 12F, FontStyle.Bold);
 			this.lblName = AddLabel(16, 24);
 			this.lblName.Font = this.fontName;
 			this.lblEdition = AddLabel(40, 16);
 			this.lblVersion = AddLabel(60, 16);
 			this.lblDescription = AddLabel(88, 48);
-			this.lblCopyright = AddLabel(144, 16);
+			this.lblCopyright = AddLabel(144, 32);
 		}
 
 		/// <summary>
