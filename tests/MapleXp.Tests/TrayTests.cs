@@ -162,6 +162,7 @@ namespace MapleXp.Tests
 			AppRun.Run(new string[0], app =>
 			{
 				object manager = AppRun.Field<object>(app, "sysTrayMgr");
+				System.Drawing.Point place = app.MainForm.Location;
 				foreach (CfgSysTraySupport mode in Enum.GetValues(typeof(CfgSysTraySupport)))
 				{
 					app.SettingsStat.SysTraySupport = mode;
@@ -173,6 +174,8 @@ namespace MapleXp.Tests
 					seen.Add(mode + " " + open + " " + minimised + " " + Shown(app, true) + " " + app.MainForm.WindowState);
 				}
 				app.SettingsStat.SysTraySupport = CfgSysTraySupport.NoSysTraySupport;
+				// Mono creates the window anew for a taskbar change: it stays where it was.
+				Assert.Equal(place, app.MainForm.Location);
 				Form frame = app.MainForm;
 				Item(app, "miExitMapleXp").PerformClick();
 				for (int i = 0; i < 50 && frame.Visible; i++) { System.Threading.Thread.Sleep(20); Application.DoEvents(); }

@@ -119,7 +119,10 @@ namespace MapleXp
 				// FameWork Issue: 1) There is no OnShowInTaskbarChanged method in Form class; 
 				// 2) this property takes an effect only at window creation, so any change later will have no meaning.
 				if (controlledForm.ShowInTaskbar != fShowInTaskbar)
-				{	if (fShowInTaskbar)
+				{	// Mono creates the windows anew, at default places unless placed by hand.
+					controlledForm.StartPosition = FormStartPosition.Manual;
+					foreach (Form child in controlledForm.MdiChildren) child.StartPosition = FormStartPosition.Manual;
+					if (fShowInTaskbar)
 					{	SetWindowIconFix(controlledForm, IntPtr.Zero);
 						controlledForm.ShowInTaskbar = true;
 					}
