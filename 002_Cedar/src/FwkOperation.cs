@@ -46,9 +46,10 @@ namespace Cedar {
 		
 		public override void CleanUp()
 		{
-			// Reset rather than Disable, so the cursor is cleared whether or not Prepare enabled
-			// it.
-			WaitCursorReset();
+			// Disable only what Prepare enabled, so an outer wait cursor stays.
+			if (ShowWaitCursor) {
+				WaitCursorDisable();
+			}
 
 			base.CleanUp();
 		}

@@ -76,17 +76,24 @@ namespace MapleXp.Tests
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
+			int ticks = 0;
 			timer.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms)
 				{
-					if (!f.Visible || !which(f)) continue;
+					if (!f.Visible || !which(f) || !FolderListed(f, ref ticks)) continue;
 					timer.Dispose();
 					act(f);
 					return;
 				}
 			};
 			timer.Start();
+		}
+
+		/// <summary>Mono's file dialog lists its folder on a thread that fails once the dialog is gone: half a second for it.</summary>
+		public static bool FolderListed(Form f, ref int ticks)
+		{
+			return f.GetType().Name != "DialogForm" || ++ticks >= 10;
 		}
 
 		/// <summary>Closes the next message box and gives its text.</summary>

@@ -152,11 +152,12 @@ namespace MapleXp.Tests
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
+			int ticks = 0;
 			timer.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms)
 				{
-					if (f.Text != title || !f.Visible) continue;
+					if (f.Text != title || !f.Visible || !AppRun.FolderListed(f, ref ticks)) continue;
 					timer.Dispose();
 					act(f);
 					return;

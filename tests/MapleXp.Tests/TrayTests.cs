@@ -249,16 +249,18 @@ namespace MapleXp.Tests
 				icon.QueueBaloon("A", "a", NiifFlags.Info);
 				object[] timeout = { Message.Create(IntPtr.Zero, 0x8000, IntPtr.Zero, (IntPtr)0x404) };	// NIN_BALLOONTIMEOUT
 				typeof(SuperNotifyIcon).GetMethod("HandleWndProc", Any).Invoke(icon, timeout);
-				Timer fallback = AppRun.Field<Timer>(icon, "balloonTimer");
-				if (fallback != null && fallback.Enabled)
-					typeof(SuperNotifyIcon).GetMethod("balloonTimer_Tick", Any).Invoke(icon, new object[] { null, EventArgs.Empty });
 				icon.QueueBaloon("B", "b", NiifFlags.Info);
+				Timer fallback = AppRun.Field<Timer>(icon, "balloonTimer");
+				if (fallback != null && fallback.Enabled)			// 25 s pass before the shell reports B
+					typeof(SuperNotifyIcon).GetMethod("balloonTimer_Tick", Any).Invoke(icon, new object[] { null, EventArgs.Empty });
+				typeof(SuperNotifyIcon).GetMethod("HandleWndProc", Any).Invoke(icon, timeout);
 				icon.QueueBaloon("C", "c", NiifFlags.Info);
+				icon.QueueBaloon("D", "d", NiifFlags.Info);
 				Assert.True(icon.EffectiveVisibility);
 				object queue = AppRun.Field<object>(icon, "balloonQueue");
 				object[] entry = new object[3];
 				Assert.True((bool)queue.GetType().GetMethod("Remove", Any).Invoke(queue, entry));
-				Assert.Equal("C", entry[0]);							// B shows, C waits for it
+				Assert.Equal("D", entry[0]);							// C shows, D waits for it
 			}
 		}
 	}

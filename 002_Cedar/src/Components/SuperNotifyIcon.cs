@@ -329,8 +329,9 @@ namespace Cedar.Components
             if (automaticMessage)
             {
                 // The shell has reported this balloon, so the fallback timer must not count it a
-                // second time; the flag is cleared for all instances.
+                // second time, nor any later one; the flags hold for all instances.
                 balloonSelfRemoval = false;
+                balloonReported = true;
                 DisposeTimer();
             }
 
@@ -492,8 +493,8 @@ namespace Cedar.Components
                 icondata.szInfoTitle = title;
                 icondata.szInfo = body;
                 icondata.dwInfoFlags = iconType;
-                // The shell is asked for 20 s; the 25 s timer started below counts the balloon as
-                // hidden about 5 s after that.
+                // The shell is asked for 20 s; until the shell has reported a balloon, the 25 s
+                // timer started below counts the balloon as hidden about 5 s after that.
                 icondata.uTimeoutOrVersion = 20000;
                 icondata.uFlags |= NifFlags.INFO;
 
@@ -503,7 +504,8 @@ namespace Cedar.Components
                 ++numberOfBalloons;
                 ApplyNotification(true, ref icondata);
 
-                StartTimerToRemoveBalloon();
+                if (!balloonReported)
+                    StartTimerToRemoveBalloon();
             }
         }
 
@@ -691,6 +693,7 @@ namespace Cedar.Components
         private static int MsgTaskbarCreated;
         private static SuperNotifyIconVersion version;
         private static bool balloonSelfRemoval;  // Self-removal fix for balloons
+        private static bool balloonReported;  // The shell reports balloon hides, so no timer counts them
 
         private static int iconIdentifier = 0;
         private int iconId;  // ID unique to this icon.

@@ -104,7 +104,7 @@ namespace Cedar.Win32Plus {
 				rect.left,
 				rect.top, 
 				rect.right - rect.left, 
-				rect.bottom - rect.top, false);
+				rect.bottom - rect.top, fRepaint);
 		}
 
 		/// <summary>

@@ -48,7 +48,6 @@ namespace Maple
 			// The app-wide default applies only when the saved window settings are not valid;
 			// valid settings also restore the column layout.
 			bool viewArchivals = app.SettingsStat.HiddenProjVisProjects;
-			app.SettingsStat.DateTimeFormatterChanged += new EventHandler(SettingsStat_DateTimeFormatterChanged);
 			if (winSettings.ValidData)
 			{
 				viewArchivals = winSettings.ArchivalProjects;
@@ -57,6 +56,8 @@ namespace Maple
 			bsProjectList = app.Business.GetInstanceOfProjectList();
 			mPrjManager = new ProjectListManager (this, lvProjects, ProjectListManagerMode.ProjectView, 
 															bsProjectList, viewArchivals);
+			// Hooked once the list exists: a constructor that throws leaves no handler behind.
+			app.SettingsStat.DateTimeFormatterChanged += new EventHandler(SettingsStat_DateTimeFormatterChanged);
 
 			ctxProjects.MenuItems.Add(menuItemCreateProjectCtx = menuItemCreateProject.CloneMenu());
 			ctxProjects.MenuItems.Add(menuItemChangeProjectCtx = menuItemChangeProject.CloneMenu());

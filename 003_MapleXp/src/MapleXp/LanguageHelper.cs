@@ -69,10 +69,9 @@ namespace MapleXp
 
         static public CfgAppLanguage GetCurrentLanguageFromThread()
         {
-            // Only the first two letters count, so "pl-PL" gives Polish; any other culture,
-            // including the invariant one, falls back to English. A name shorter than two letters
-            // makes Substring throw.
-            String lang = System.Threading.Thread.CurrentThread.CurrentUICulture.Name.Substring(0, 2).ToLower();
+            // Only the language counts, so "pl-PL" gives Polish; any other culture, including the
+            // invariant one, falls back to English.
+            String lang = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower();
             if (lang == "pl")
                 return CfgAppLanguage.Polish;
             else

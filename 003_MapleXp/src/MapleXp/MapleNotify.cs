@@ -95,6 +95,11 @@ namespace MapleXp
         trayIcon.MouseMove -= new MouseEventHandler(trayIcon_MouseMove);
         trayIcon.Dispose();
       }
+      if (businessLayer != null)
+      {
+        businessLayer.BusinessOpened -= new EventHandler(businessLayer_BusinessOpened);
+        businessLayer.BusinessClosed -= new EventHandler(businessLayer_BusinessClosed);
+      }
       FreeBusinessObjects();
 
       // -------------------------
@@ -258,7 +263,7 @@ namespace MapleXp
     {
       // Refreshes at most once per RefreshInterval, and only while a task runs, because only then
       // does the elapsed time in the tooltip change.
-      if ((Environment.TickCount > lastRefresh + RefreshInterval)
+      if ((Environment.TickCount - lastRefresh > RefreshInterval)
         && (jobPad != null) && (jobPad.IsRunning))
       {
         SetupTrayTooltip(false);

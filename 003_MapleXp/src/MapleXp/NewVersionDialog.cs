@@ -77,6 +77,9 @@ namespace MapleXp
 					versionManager = null;
 				}
 
+				// The timer is not in components; closed while counting, it would go on ticking.
+				timer.Dispose();
+
 				if( fontBold != null )
 				{
 					fontBold.Dispose();
