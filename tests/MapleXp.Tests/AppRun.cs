@@ -91,7 +91,7 @@ namespace MapleXp.Tests
 		}
 
 		/// <summary>Mono's file dialog lists its folder on a thread that fails once the dialog is gone: half a second for it.</summary>
-		public static bool FolderListed(Form f, ref int ticks)
+		static bool FolderListed(Form f, ref int ticks)
 		{
 			return f.GetType().Name != "DialogForm" || ++ticks >= 10;
 		}

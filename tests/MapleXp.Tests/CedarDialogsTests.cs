@@ -150,20 +150,7 @@ namespace MapleXp.Tests
 		/// </summary>
 		static void WhenShown(string title, Action<Form> act)
 		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			int ticks = 0;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-				{
-					if (f.Text != title || !f.Visible || !AppRun.FolderListed(f, ref ticks)) continue;
-					timer.Dispose();
-					act(f);
-					return;
-				}
-			};
-			timer.Start();
+			AppRun.WhenShown(f => f.Text == title, act);
 		}
 
 		static List<Control> AllControls(Control parent)
