@@ -4,7 +4,7 @@ using MapleXp;
 namespace MapleXp
 {
 	/// <summary>
-	/// Mode in which records are queried recursively.
+	/// Mode in which records are queried.
 	/// </summary>
 	internal enum QueryRecMode
 	{
