@@ -85,7 +85,7 @@ namespace MapleXp
 		}
 
 		/// <summary>
-		/// Policy for running a job that was set to be canceled.
+		/// Policy for canceling the running job.
 		/// </summary>
 		public PolicyCancelJob PolicyCancelJob
 		{
@@ -121,7 +121,7 @@ namespace MapleXp
 		}
 
 		/// <summary>
-		/// Policy with regard to calculating job series queue manager instance
+		/// Policy with regard to rounding durations to the
 		/// time quantum.
 		/// </summary>
 		/// <remarks>
@@ -149,8 +149,7 @@ namespace MapleXp
 		}
 
 		/// <summary>
-		/// Policy with regard to calculating job series queue manager instance
-		/// time quantum from formula.
+		/// Policy with regard to the length of the time quantum.
 		/// </summary>
 		/// <remarks>
 		/// Changing this setting will raise the <see cref="TimeQuantumOrFormulaChanged"/>
@@ -178,7 +177,7 @@ namespace MapleXp
 		}
 
 		/// <summary>
-		/// Job series queue manager instance time quantum in seconds.
+		/// Time quantum in seconds.
 		/// </summary>
 		public ushort TimeQuantumSec
 		{
