@@ -153,7 +153,7 @@ namespace Cedar.Services
 				// Resource 2 is a format string taking the application name as {0}; the result is
 				// cached in a static field and shared by all Notifier instances.
 				captionError = System.String.Format(
-					this.GetResMessage(2), 
+					this.GetResMessage(ResMessageCaptionError), 
 					ApplicationCore.GetName()
 				);
 			}
@@ -168,7 +168,7 @@ namespace Cedar.Services
 			if (StringEx.IsVoid(captionAppEx))
 			{
 				captionAppEx = System.String.Format(
-					this.GetResMessage(4), 
+					this.GetResMessage(ResMessageCaptionAppEx), 
 					ApplicationCore.GetName()
 				);
 			}
@@ -181,7 +181,7 @@ namespace Cedar.Services
 			if (StringEx.IsVoid(captionSuccess))
 			{
 				captionSuccess = System.String.Format(
-					this.GetResMessage(3), 
+					this.GetResMessage(ResMessageCaptionSuccess), 
 					ApplicationCore.GetName()
 				);
 			}
