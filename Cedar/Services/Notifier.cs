@@ -97,10 +97,10 @@ namespace Cedar.Services
 		/// This functionality encapsulated here to allow 
 		/// derived notification services to customize.
 		/// </remarks>
-		protected string GetDialogBoxCaption(INotification notificaton)
+		protected string GetDialogBoxCaption(INotification notification)
 		{
 			// Check what notification are we dealing with
-			switch (notificaton.NotificationType)
+			switch (notification.NotificationType)
 			{
 				case NotificationType.UnhandledAppException:
 
