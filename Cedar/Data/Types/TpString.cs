@@ -78,7 +78,7 @@ namespace Cedar.Data.Types
 				// NativeDb returns the raw field, not Normalize's output, so the database may see
 				// a different string than Native.
 				return (nativeValue == null)?
-					(object)System.DBNull.Value : (object)nativeValue;
+					System.DBNull.Value : (object)nativeValue;
 			}
 		}
 
