@@ -56,8 +56,7 @@ namespace Cedar.Data.Types
 				DateTime date = DateTime.Now;
 				// Removing the millisecond part keeps seconds precision. For example 10:15:30.742
 				// minus 742 ms gives 10:15:30.000; the tick part below one millisecond stays.
-				DateTime dateSec = date.AddMilliseconds(-date.Millisecond);
-				return new TpDateTime(dateSec);
+				return new TpDateTime(date.AddMilliseconds(-date.Millisecond));
 			}
 		}
 
