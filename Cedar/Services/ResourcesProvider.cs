@@ -38,7 +38,7 @@ namespace Cedar.Services
 		/// each supplied type.
 		/// 
 		/// In fact, all our applications use only single resource storage
-		/// at a time, referenced by ApplicationContext type.
+		/// at a time, referenced by the application type.
 		/// 
 		/// This method will never return null (reference is always valid).
 		/// </remarks>

@@ -86,7 +86,7 @@ namespace Cedar.Services
 		/// <returns>Provider reference (ref to)</returns>
 		/// <remarks>
 		/// Provider can be either supplied via SetProvider() method or it will be
-		/// text-type object created.
+		/// default-type object created.
 		/// </remarks>
 		protected object GetProvider()
 		{

@@ -36,7 +36,7 @@ namespace Cedar.Services
 		/// Supplied type needs to have the default constructor (public).
 		/// 
 		/// Recommended method of using singleton instances is to call them using ApplicationCore
-		/// object (<c>ApplicationContext.GetSingleton()</c>)
+		/// object (<c>ApplicationCore.Singletons.GetSingleton()</c>)
 		/// </remarks>
 		public object GetSingleton(Type singletonType)
 		{
