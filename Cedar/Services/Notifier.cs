@@ -97,10 +97,10 @@ namespace Cedar.Services
 		/// This functionality encapsulated here to allow 
 		/// derived notification services to customize.
 		/// </remarks>
-		protected string GetDialogBoxCaption(INotification notificaton)
+		protected string GetDialogBoxCaption(INotification notification)
 		{
 			// Check what notification are we dealing with
-			switch (notificaton.NotificationType)
+			switch (notification.NotificationType)
 			{
 				case NotificationType.UnhandledAppException:
 
@@ -153,7 +153,7 @@ namespace Cedar.Services
 				// Resource 2 is a format string taking the application name as {0}; the result is
 				// cached in a static field and shared by all Notifier instances.
 				captionError = System.String.Format(
-					this.GetResMessage(2), 
+					this.GetResMessage(ResMessageCaptionError), 
 					ApplicationCore.GetName()
 				);
 			}
@@ -168,7 +168,7 @@ namespace Cedar.Services
 			if (StringEx.IsVoid(captionAppEx))
 			{
 				captionAppEx = System.String.Format(
-					this.GetResMessage(4), 
+					this.GetResMessage(ResMessageCaptionAppEx), 
 					ApplicationCore.GetName()
 				);
 			}
@@ -181,7 +181,7 @@ namespace Cedar.Services
 			if (StringEx.IsVoid(captionSuccess))
 			{
 				captionSuccess = System.String.Format(
-					this.GetResMessage(3), 
+					this.GetResMessage(ResMessageCaptionSuccess), 
 					ApplicationCore.GetName()
 				);
 			}
