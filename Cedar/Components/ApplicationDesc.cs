@@ -120,16 +120,16 @@ namespace Cedar.Components
 
         private string GetProductCompanyText(Assembly execAssembly)
         {
-            Object copyrightAttrib = AttributeEx.GetSingleAttribute(
+            Object companyAttrib = AttributeEx.GetSingleAttribute(
                 execAssembly, typeof(AssemblyCompanyAttribute), false);
 
-            if( copyrightAttrib == null )
+            if( companyAttrib == null )
             {
                 return String.Empty;
             }
             else
             {
-                return ((AssemblyCompanyAttribute)copyrightAttrib).Company;
+                return ((AssemblyCompanyAttribute)companyAttrib).Company;
             }
         }
 
