@@ -129,13 +129,13 @@ namespace Cedar.Win32Plus {
 		public WindowExt GetTopLevelOwner()
 		{    
 			IntPtr tlOwner = this.Win32Handle;
-			IntPtr craWindow = this.Win32Handle;
+			IntPtr curWindow = this.Win32Handle;
 
 			// Walks owners until none is left; a window with no owner returns itself.
-			while (craWindow != IntPtr.Zero) {
-				craWindow = ApiCallExt.User.GetWindow(craWindow, GetWindowType.GW_OWNER);
-				if (craWindow != IntPtr.Zero) {
-					tlOwner = craWindow;
+			while (curWindow != IntPtr.Zero) {
+				curWindow = ApiCallExt.User.GetWindow(curWindow, GetWindowType.GW_OWNER);
+				if (curWindow != IntPtr.Zero) {
+					tlOwner = curWindow;
 				}
 			}
 			return (new WindowExt(tlOwner));
