@@ -114,7 +114,7 @@ namespace Cedar.Win32Plus {
 		public void CenterInParent()
 		{
 			WindowExt parent = this.GetParent();
-			RectExt thisRect = (RectExt) this.GetWindowRect();
+			RectExt thisRect = this.GetWindowRect();
 			thisRect.CenterInRect(parent.GetWindowRect());
 			this.MoveWindow(thisRect, false);
 		}
