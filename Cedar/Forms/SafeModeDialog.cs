@@ -24,11 +24,11 @@ namespace Cedar.Forms {
 			lblQuestion.Bounds = new Rectangle(56, 12, 308, 56);
 			lblQuestion.Text = resources.GetString("lblQuestion.Text");
 			Button btnYes = new Button();
-			btnYes.Bounds = new Rectangle(232, 76, 64, 24);
+			btnYes.Bounds = new Rectangle(232, 76, DialogBoxOk.ButtonWidth, DialogBoxOk.ButtonHeight);
 			btnYes.Text = resources.GetString("btnYes.Text");
 			btnYes.DialogResult = DialogResult.Yes;
 			Button btnNo = new Button();
-			btnNo.Bounds = new Rectangle(300, 76, 64, 24);
+			btnNo.Bounds = new Rectangle(300, 76, DialogBoxOk.ButtonWidth, DialogBoxOk.ButtonHeight);
 			btnNo.Text = resources.GetString("btnNo.Text");
 			btnNo.DialogResult = DialogResult.No;
 
