@@ -2,7 +2,7 @@ namespace Maple
 {
     public partial class SettingsForm : System.Windows.Forms.Form
     {
-#region ____GUI
+#region Winforms Designer generated code
 
 /// <summary>
 /// Missing int or bool resource keys throw here, since null cannot unbox.
@@ -509,6 +509,6 @@ private void InitializeComponentPart3()
     this.radioFmtStatHHMMSS.Name = "radioFmtStatHHMMSS";
 }
 
-#endregion // ____GUI
+#endregion
     }
 }
