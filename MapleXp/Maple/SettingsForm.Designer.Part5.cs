@@ -8,7 +8,7 @@ using System.Text;
 namespace Maple
 {
 	/// <summary>
-	/// A dialog to edit TaskBar and System Tray configurations.
+	/// The dialog that edits the program's settings, a tab for each group.
 	/// </summary>
 	public partial class SettingsForm : System.Windows.Forms.Form
 	{
