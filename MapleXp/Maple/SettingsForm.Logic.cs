@@ -371,41 +371,41 @@ namespace Maple
         {
             // Every validator runs before any result is checked, so each invalid field gets its
             // error marker and not only the first.
-            bool ok0 = UiValidator.SettingMaxRecentDatabases(settingsError, this.tbMaxRecentDatabases, this.lblMaxRecentDatabases);
-            bool ok1 = UiValidator.SettingDayLength(this.settingsError, cmbHoursForDay);
-            bool ok3 = UiValidator.SettingRunningTask(settingsError, cmbDbOpenWarnMinutes, lblDbOpenWarnMinutes);
-            bool ok4 = UiValidator.SettingShortestAct(settingsError, tbShortest, lblShortestSec);
-            bool ok5 = UiValidator.SettingReminderEveryMins(settingsError, txtRemindEveryMins, lblRemindEveryMins);
-            bool ok6 = UiValidator.SettingReminderTooLong(settingsError, txtRemindWorkingLong, lblRemindWorkingLong);
+            bool okMaxRecent = UiValidator.SettingMaxRecentDatabases(settingsError, this.tbMaxRecentDatabases, this.lblMaxRecentDatabases);
+            bool okDayLength = UiValidator.SettingDayLength(this.settingsError, cmbHoursForDay);
+            bool okRunningTask = UiValidator.SettingRunningTask(settingsError, cmbDbOpenWarnMinutes, lblDbOpenWarnMinutes);
+            bool okShortest = UiValidator.SettingShortestAct(settingsError, tbShortest, lblShortestSec);
+            bool okRemindEvery = UiValidator.SettingReminderEveryMins(settingsError, txtRemindEveryMins, lblRemindEveryMins);
+            bool okRemindTooLong = UiValidator.SettingReminderTooLong(settingsError, txtRemindWorkingLong, lblRemindWorkingLong);
 
             // The checks run in this order, so when several tabs hold errors, the first failing
             // one in this order is brought to the front.
-            if (!ok0)
+            if (!okMaxRecent)
             {
                 this.tabControl.SelectedTab = this.tabGeneral;
                 return false;
             }
 
-            if (!ok1)
+            if (!okDayLength)
             {
                 this.tabControl.SelectedTab = this.tabFormats;
                 return false;
             }
 
-            if (!ok3)
+            if (!okRunningTask)
             {
                 this.tabControl.SelectedTab = this.tabDatabase;
                 return false;
             }
 
-            if (!ok4)
+            if (!okShortest)
             {
                 this.tabControl.SelectedTab = this.tabQuantum;
                 return false;
             }
 
             // Both reminder fields are on the System Tray tab, so either failure selects it.
-            if (!ok5 || !ok6)
+            if (!okRemindEvery || !okRemindTooLong)
             {
                 this.tabControl.SelectedTab = this.tabSysTray;
                 return false;
