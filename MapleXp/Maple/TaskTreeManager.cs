@@ -204,7 +204,7 @@ namespace Maple
 		internal void StartNewTaskQuickly()
 		{	Dbg.ConditionNegative(IsAnythingSelected, "Selection of one task was expected");
 
-			OperationQuickTaskStart2	op = new OperationQuickTaskStart2(SelectedTask);
+			OperationQuickTaskStart	op = new OperationQuickTaskStart(SelectedTask);
 			// A failed start creates no activity and shows no review. A successful start may still
 			// leave AddedActivityId Null, since the task itself decides whether to start an
 			// activity.
@@ -319,7 +319,7 @@ namespace Maple
         /// This operation starts the task, selected by this instance of TaskTreeManager, and creates
         /// an activity for that task. The created activity will have some default characteristics!
         /// </summary>
-		class OperationQuickTaskStart2: FwkOperation
+		class OperationQuickTaskStart: FwkOperation
 		{	private MapleXp.IBrowseTask	 task;
 			/// <summary>
 			/// Filled through the out parameter in Execute; before Execute runs it holds the
@@ -329,7 +329,7 @@ namespace Maple
 
 			public TpInt32 AddedActivityId { get { return addedActivityId; } }
 
-			internal OperationQuickTaskStart2(MapleXp.IBrowseTask taskToStart)
+			internal OperationQuickTaskStart(MapleXp.IBrowseTask taskToStart)
 			{	Dbg.ParameterIsNull(taskToStart, "taskToStart");
 				task = taskToStart;
 			}
