@@ -48,7 +48,7 @@ namespace Maple
         public void DeleteProject()
         {
             Dbg.ConditionNegative(IsProjectSelected, "A selection of a project expected");
-            IBrowseProject prj = (IBrowseProject)bsTaskTreeGlobal.FindProject(SelectedProjectId);
+            IBrowseProject prj = bsTaskTreeGlobal.FindProject(SelectedProjectId);
 
             ApplicationCore.ExecuteOperation( new OperationDeleteProject(prj) );
         }
@@ -66,14 +66,14 @@ namespace Maple
             // Icon index 0 marks the virtual "all tasks" node, 2 a task whose QuickLink flag is
             // set, and 1 any other task.
             node.ImageIndex = node.SelectedImageIndex = (task == (object)virtualNode) ? (0) :
-                (((( (IRowTask)task ).QuickLink.Native ) ? (2) : (1)));
+                (task.QuickLink.Native ? 2 : 1);
         }
 
         private TreeNode CreateNode(IBrowseTask task)
         {
             TreeNode node = new TreeNode();
             node.Tag  = task;
-            node.Text = ((IRowTask)task).Name.Native;
+            node.Text = task.Name.Native;
             SetupIcon(node, task);
             return node;
         }
@@ -137,7 +137,7 @@ namespace Maple
             {   IBrowseTask t = SelectedTask;
                 // A regular task is any selected task that is not a root task; root tasks stand
                 // for projects.
-                return (((t != null) && !(((IRowTask)t).IsRootTask)));}
+                return t != null && !t.IsRootTask;}
         }
 
         public bool IsNotVirtualNodeSelected
@@ -147,7 +147,7 @@ namespace Maple
         public bool IsProjectSelected
         {   get
             {   IBrowseTask t = SelectedTask;
-                return (((t != null) && ( ((IRowTask)t).IsRootTask   )));}
+                return t != null && t.IsRootTask;}
         }
 
         public TpInt32 SelectedProjectId
@@ -159,7 +159,7 @@ namespace Maple
         internal TpInt32 SelectedTaskId
         {   get
             {   return ((SelectedTask == null)) ? (TpInt32.Null)
-                    : (((IRowTask)SelectedTask).TaskId); 
+                    : SelectedTask.TaskId; 
             }
         }
         #endregion
@@ -209,14 +209,14 @@ namespace Maple
             IBrowseTask task = args.Task;
             // A new root task (project) is added with its whole subtree, but a non-root task is
             // added as a single node without its subtasks.
-            if (((IRowTask)task).IsRootTask)
+            if (task.IsRootTask)
             {   Dbg.ConditionNegative(virtualNode != null, "Virtual node does not exist");
                 TreeNode node = CreateNode(task);
                 virtualNode.Nodes.Add(node);
                 InsertTreeNodes(node, task.SubTasks);
             }
             else
-            {   TreeNode parentTaskNode = FindTask(((IRowTask)task).ParentTaskId);
+            {   TreeNode parentTaskNode = FindTask(task.ParentTaskId);
                 Dbg.ConditionNull(parentTaskNode, "Parent task not found");
                 parentTaskNode.Nodes.Add(CreateNode(task));
             }
@@ -225,7 +225,7 @@ namespace Maple
         void bsTaskTreeGlobal_TaskDeleted(object sender, TaskEventArgs args)
         {
             IBrowseTask task = args.Task;
-            TreeNode taskNode = FindTask(((IRowTask)task).TaskId);
+            TreeNode taskNode = FindTask(task.TaskId);
             Dbg.ConditionNull(taskNode, "Task not found");
             // Parent is never null here, because FindTask only searches below the virtual node.
             taskNode.Parent.Nodes.Remove(taskNode);
@@ -234,9 +234,9 @@ namespace Maple
         void bsTaskTreeGlobal_TaskModified(object sender, TaskEventArgs args)
         {
             IBrowseTask task = args.Task;
-            TreeNode taskNode = FindTask(((IRowTask)task).TaskId);
+            TreeNode taskNode = FindTask(task.TaskId);
             Dbg.ConditionNull(taskNode, "Task not found");
-            taskNode.Text = ((IRowTask)task).Name.Native;
+            taskNode.Text = task.Name.Native;
             // Tag is replaced as well as Text, so later lookups read the updated task object.
             taskNode.Tag = task;
             SetupIcon(taskNode, task);
