@@ -115,7 +115,7 @@ namespace Maple
 			winSettings = sett;
 
 			////
-			// Create the workshop components.
+			// Create the designer components.
 			////
 			this.InitializeComponent();
 
@@ -133,17 +133,17 @@ namespace Maple
 			this.dtRangeTo.KeyUp += new KeyEventHandler(delegate { dtRangeTo_ValueChanged(dtRangeTo, EventArgs.Empty); });
 
 			MapleXpApp app = MapleXpApp.GetApp();
-			IxBusiness busdm = app.Business;
+			IxBusiness business = app.Business;
 
 			this.Font = app.MainForm.Font;
 			durationFormatter = new ActivityDurationFormatter(app.SettingsStat);
 
 			// Creates the business objects.
-			bsTaskTree = busdm.GetInstanceOfAllTaskTree();
+			bsTaskTree = business.GetInstanceOfAllTaskTree();
 			mTreeManagerStat = new TaskTreeManagerStat(this, this.tvTasks, bsTaskTree);
 			// Saved settings decide whether archival projects are included. Without them, the
 			// application-wide default is used.
-			bsStatistics = busdm.GetInstanceOfStatistics(winSettings.ValidData ? winSettings.ArchivalProjects : app.SettingsStat.HiddenProjVisStatistics);
+			bsStatistics = business.GetInstanceOfStatistics(winSettings.ValidData ? winSettings.ArchivalProjects : app.SettingsStat.HiddenProjVisStatistics);
 			bsStatistics.Refresh += new EventHandler(bsStatistics_Refresh);
 
 			// This block must stay after bsStatistics is created. Changing chkHonorQuantum.Checked
@@ -186,7 +186,7 @@ namespace Maple
 			app.SettingsStat.StatisticsDropDownChanged += new EventHandler(SettingsStat_StatisticsDropDownChanged);
 			app.SettingsStat.StatisticsSecsChanged += new EventHandler(SettingsStat_StatisticsSecsChanged);
 			app.SettingsStat.DateTimeFormatterChanged += new EventHandler(SettingsStat_DateTimeFormatterChanged);
-			busdm.VxSettings.TimeQuantumOrFormulaChanged += new EventHandler(VxSettings_TimeQuantumOrFormulaChanged);
+			business.VxSettings.TimeQuantumOrFormulaChanged += new EventHandler(VxSettings_TimeQuantumOrFormulaChanged);
 			// The dropdown event only reports later changes, so the current style is applied once
 			// here.
 			this.DropDownChanged();
@@ -201,7 +201,7 @@ namespace Maple
 			{
 				if (bsTaskTree != null)
 				{
-					(bsTaskTree as IDisposable).Dispose();
+					bsTaskTree.Dispose();
 					// Nulled so a repeated Dispose skips the business objects, and so
 					// ShowArchivals reads false afterwards.
 					bsTaskTree = null;
@@ -1186,7 +1186,7 @@ namespace Maple
 			this.menuItemCtxDeleteProject.ShowShortcut = ((bool)(resources.GetObject("menuItemCtxDeleteProject.ShowShortcut")));
 			this.menuItemCtxDeleteProject.Text = resources.GetString("menuItemCtxDeleteProject.Text");
 			this.menuItemCtxDeleteProject.Visible = ((bool)(resources.GetObject("menuItemCtxDeleteProject.Visible")));
-			this.menuItemCtxDeleteProject.Click += new System.EventHandler(this.menuItemCtxDeleteMenu_Click);
+			this.menuItemCtxDeleteProject.Click += new System.EventHandler(this.menuItemCtxDeleteProject_Click);
 			// 
 			// menuItem3
 			// 
@@ -1695,7 +1695,7 @@ namespace Maple
 		/// <summary>
 		/// Called when the "Delete project" context menu item is selected.
 		/// </summary>
-		private void menuItemCtxDeleteMenu_Click(object sender, System.EventArgs e)
+		private void menuItemCtxDeleteProject_Click(object sender, System.EventArgs e)
 		{
 			this.mTreeManagerStat.DeleteProject();
 		}
@@ -1726,7 +1726,7 @@ namespace Maple
 
 		private void DisplaySummary()
 		{
-			string txt_not = this.txtNoWork.ResText;
+			string noWorkText = this.txtNoWork.ResText;
 
 			IFormatProvider format = LanguageHelper.DateFormatProvider();
 
@@ -1763,8 +1763,8 @@ namespace Maple
 			}
 			else
 			{
-				this.tbSessionsThis .Text = txt_not;
-				this.tbTotalTimeThis.Text = txt_not;
+				this.tbSessionsThis .Text = noWorkText;
+				this.tbTotalTimeThis.Text = noWorkText;
 			}
 
 			if (stat.StatSessionsGlobal > 0)
@@ -1774,8 +1774,8 @@ namespace Maple
 			}
 			else
 			{
-				this.tbSessionsGlobal    .Text = txt_not;
-				this.tbTotalTimeGlobal   .Text = txt_not;
+				this.tbSessionsGlobal    .Text = noWorkText;
+				this.tbTotalTimeGlobal   .Text = noWorkText;
 			}
 		}
 
