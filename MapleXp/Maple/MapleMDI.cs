@@ -370,10 +370,6 @@ namespace Maple
 
 		private void menuItemSettings_Click(object sender, System.EventArgs e)
 		{
-			// This local variable hides the mapleApp field but refers to the same application
-			// object.
-			MapleXp.MapleXpApp mapleApp = MapleXp.MapleXpApp.GetApp();
-
 			MapleXp.SettingsStat settStat = mapleApp.SettingsStat;
 			MapleXp.IxBusinessSettings settDb = mapleApp.Business.VxSettings;
 
