@@ -14,8 +14,7 @@ namespace Maple
         #region Winforms Designer generated code
 
         /// <summary>
-        /// This method completes the initialization of the components of the window in cases which are not tackled by
-        /// the Winforms designer.
+        /// Continues InitializeComponent: the rest of the General tab, the Windows tab and the Database tab page.
         /// </summary>
         private void InitializeComponentPart2()
         {
