@@ -9,7 +9,7 @@ using MapleXp;
 namespace Maple
 {
     /// <summary>
-    /// Management of task managing widgets for assorted windows and dialog boxes.
+    /// Keeps the task tree of the statistics window, all projects below one virtual node, in step with the tasks.
     /// </summary>
     public class TaskTreeManagerStat
     {
