@@ -72,10 +72,10 @@ namespace MapleXp
       // ---------------------------------
       // Keep references to the two icons 
       // actually required in the system tray
-      iconWorkingOff = new Icon(GetType(), "TryIconStopped.ico");
+      iconWorkingOff = new Icon(GetType(), "TrayIconStopped.ico");
       // Icons are embedded resources resolved relative to this type's namespace. They are kept for
       // the component's lifetime and disposed in Dispose.
-      iconWorkingOn  = new Icon(GetType(), "TryIconStarted.ico");
+      iconWorkingOn  = new Icon(GetType(), "TrayIconStarted.ico");
     }
 
 
