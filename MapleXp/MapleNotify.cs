@@ -136,26 +136,26 @@ namespace MapleXp
       trayIcon.Visible = fShow;
     }
 
-    public void ShowBallonWarning(string title, string body)
+    public void ShowBalloonWarning(string title, string body)
     {
-      ShowBallon(title, body, Win32.NiifFlags.Warning);
+      ShowBalloon(title, body, Win32.NiifFlags.Warning);
     }
 
-    public void ShowBallonInformation(string title, string body)
+    public void ShowBalloonInformation(string title, string body)
     {
-      ShowBallon(title, body, Win32.NiifFlags.Info);
+      ShowBalloon(title, body, Win32.NiifFlags.Info);
     }
 
-    public void ShowBallonError(string title, string body)
+    public void ShowBalloonError(string title, string body)
     {
-      ShowBallon(title, body, Win32.NiifFlags.Error);
+      ShowBalloon(title, body, Win32.NiifFlags.Error);
     }
 
 
     // ------------------------------------------
     // The implementation of tooltips and balloons
 
-    private void ShowBallon(string title, string body, Win32.NiifFlags iconType)
+    private void ShowBalloon(string title, string body, Win32.NiifFlags iconType)
     {
       // Attaches the business layer and refreshes the icon and tooltip even while the icon is
       // hidden, so the balloon shows current state.
@@ -172,7 +172,7 @@ namespace MapleXp
 
     private void SetupTrayInfo_IfVisible(bool fClosingBusiness)
     {
-      // Hidden icons are not updated here. ShowIcon and ShowBallon refresh them when they become
+      // Hidden icons are not updated here. ShowIcon and ShowBalloon refresh them when they become
       // relevant.
       if (trayIcon.EffectiveVisibility)
       {

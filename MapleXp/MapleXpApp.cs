@@ -527,7 +527,7 @@ namespace MapleXp
 				longBody.AppendFormat("\n\n{0} {1}", group1, value1);
 				longBody.AppendFormat("\n{0} {1} • {2}", group3, value2, value3);
 				longBody.AppendFormat("\n{0} {1}", group4, value4);
-				sysTrayNtf.ShowBallonWarning(title, longBody.ToString());
+				sysTrayNtf.ShowBalloonWarning(title, longBody.ToString());
 			}
 			else
 			{

@@ -300,7 +300,7 @@ namespace MapleXp
 
     private void DisplayNotification( string notificationText )
     {
-      refNotify.ShowBallonInformation( GetResString( Resources.Title ), 
+      refNotify.ShowBalloonInformation( GetResString( Resources.Title ), 
                                                      notificationText );
     }
 
