@@ -18,12 +18,12 @@ namespace MapleXp
 		const	string	CheckXmlPath = "http://www.product.example/auto/log-09";
 
 		Exception		excCaught = null;
-		bool			lastestInstalled = false;
+		bool			latestInstalled = false;
 		ArrayList		logStable = new ArrayList();
 		ArrayList		logDevel = new ArrayList();
 
 		internal Exception	ExcCaught {get {return excCaught;}}
-		internal bool		LatestInstalled{get {return lastestInstalled;}}
+		internal bool		LatestInstalled{get {return latestInstalled;}}
 		internal ArrayList	LogStable {get {return logStable;}}
 		internal ArrayList	LogDevel {get {return logDevel;}}
 
@@ -48,7 +48,7 @@ namespace MapleXp
 			{
 				if (develVersion == null || currentVersion >= develVersion)
 				{
-					this.lastestInstalled = true;
+					this.latestInstalled = true;
 					return;
 				}
 			}
