@@ -646,9 +646,9 @@ namespace MapleXp
 			// The development log continues from where the stable log stopped. For example, with
 			// 1.2 installed, stable 1.4 and development 1.5, the headings read "1.2 - 1.4" and
 			// then "1.4 - 1.5". With no stable entries, the development log starts at 1.2.
-			bool stableAdded = AddChangeLog2( true, verChkLog.LogStable, 
+			bool stableAdded = AddChangeLog( true, verChkLog.LogStable, 
 				Cedar.ApplicationCore.GetVersion(), verChecker.VersionStable );
-			AddChangeLog2( false, verChkLog.LogDevel,
+			AddChangeLog( false, verChkLog.LogDevel,
 				stableAdded ? verChecker.VersionStable : Cedar.ApplicationCore.GetVersion(), 
 				verChecker.VersionDevelopment);
 		}
@@ -667,7 +667,7 @@ namespace MapleXp
 			changeLog.SelectionFont = changeLog.Font;
 		}
 	
-		private bool AddChangeLog2( bool stable, ArrayList logEntries, Version fromVersion, Version toVersion )
+		private bool AddChangeLog( bool stable, ArrayList logEntries, Version fromVersion, Version toVersion )
 		{
 			Cedar.Dbg.ParameterIsNull( logEntries, "logEntries" );
 
