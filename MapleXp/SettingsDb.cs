@@ -281,9 +281,9 @@ namespace MapleXp
 		{
 			// This matches the child elements of the window element whose type attribute equals
 			// windowName, which is the shape SaveWindow writes.
-			XmlNodeList configNionst = configNode.SelectNodes (string.Format ("window[@type='{0}']/*", windowName));
+			XmlNodeList configNodes = configNode.SelectNodes (string.Format ("window[@type='{0}']/*", windowName));
 
-			if (configNionst.Count != 1)
+			if (configNodes.Count != 1)
 			{
 				return winData;
 			}
@@ -291,7 +291,7 @@ namespace MapleXp
 			WinSetting winSett;
 			try
 			{
-				winSett = winData.Create (configNionst [0]);
+				winSett = winData.Create (configNodes [0]);
 			}
 			catch (InvalidOperationException)
 			{
