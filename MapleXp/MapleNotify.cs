@@ -195,8 +195,8 @@ namespace MapleXp
       string txt = CreateTooltip(forceClosed);
       // The tray tooltip buffer holds at most 127 characters here, so longer text is cut rather
       // than passed through.
-      if (txt.Length > 127) // unmanaged limitation
-        txt = txt.Substring(0, 127);
+      if (txt.Length > SuperNotifyIcon.MaxTooltipLength) // unmanaged limitation
+        txt = txt.Substring(0, SuperNotifyIcon.MaxTooltipLength);
       trayIcon.Tooltip = txt;
       lastRefresh      = Environment.TickCount;
     }

@@ -60,7 +60,7 @@ namespace MapleXp
     /// </summary>
     internal void AddInitialize( string path )
     {
-      if( _recentList.Count < 9 ) {
+      if( _recentList.Count < SettingsStat.MaxMaxRecentDatabases ) {
         for( int index = 0; index < _recentList.Count; index++ ) {
           if( PathEx.Compare( path, _recentList[ index ] ) )
             return;
@@ -81,8 +81,8 @@ namespace MapleXp
       RemovePathIfExists( path );
       // A full list drops its oldest, last entry. The path is removed first, so a path that moves
       // up does not push out another path.
-      if( _recentList.Count == 9 )
-        _recentList.RemoveAt( 8 );
+      if( _recentList.Count == SettingsStat.MaxMaxRecentDatabases )
+        _recentList.RemoveAt( SettingsStat.MaxMaxRecentDatabases - 1 );
       _recentList.Insert( 0, path );
 
       this.HasChanges = true;

@@ -1026,7 +1026,7 @@ namespace MapleXp
         /// </summary>
         protected override int FileNameIndex
         {
-            get { return 2; }
+            get { return SettingsFileNames.FnStatic; }
         }
 
         /// <summary>

@@ -197,19 +197,19 @@ namespace MapleXp
             bool value = false;
             int n = 0;
             try { n = Int32.Parse(tbControl.Text);
-                  value = (n >= 1) && (n <= 9); } 
+                  value = (n >= SettingsStat.MinMaxRecentDatabases) && (n <= SettingsStat.MaxMaxRecentDatabases); } 
             catch {}
 
             if (tbControl.Enabled)
             {   if (value) 
                 {   tbControl.Text = n.ToString(); errProvider.SetError(lblControl, ""); return true;}
                 else
-                {   errProvider.SetError(lblControl, MapleXpApp.GetApp().GetFormattedString(AppString.ValMaxRecentDatabases, 1, 9));
+                {   errProvider.SetError(lblControl, MapleXpApp.GetApp().GetFormattedString(AppString.ValMaxRecentDatabases, SettingsStat.MinMaxRecentDatabases, SettingsStat.MaxMaxRecentDatabases));
                     return false;
                 }
             }
             else 
-            { tbControl.Text = (value) ? (n.ToString()) : ((4).ToString()); 
+            { tbControl.Text = (value) ? (n.ToString()) : (SettingsStat.DefaultMaxRecentDatabases.ToString()); 
               errProvider.SetError(lblControl, ""); 
               return true;
             }
