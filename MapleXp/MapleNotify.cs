@@ -452,7 +452,7 @@ namespace MapleXp
       // Every child is cast to QuickTaskMenuItem, so the submenu must hold only that type. This is
       // why miNoValidTasks is a QuickTaskMenuItem with a null task, which is then never checked.
       foreach (QuickTaskMenuItem item in 
-        ((MenuItem) trayContextMenu.MenuItems[StartMenuItemIndex]).MenuItems)
+        trayContextMenu.MenuItems[StartMenuItemIndex].MenuItems)
       {
         // With no running task the id is null, so every item is unchecked.
         item.Checked = ((idCurrentTask.IsValid)

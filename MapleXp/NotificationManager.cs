@@ -198,10 +198,9 @@ namespace MapleXp
       if( this.refSettings.RemindTooLateCheck ) {
         // Today's reminder time. If it has already passed, it moves to the same time tomorrow. For
         // example, at 19:00 with 18:00 set, it becomes tomorrow at 18:00.
-        this.nextBeeper = (TpDateTime)( DateTime.Now.Date + this.refSettings.RemindTooLateTime );
+        this.nextBeeper = DateTime.Now.Date + this.refSettings.RemindTooLateTime;
         if( this.nextBeeper.Native < DateTime.Now ) {
-          this.nextBeeper = (TpDateTime)( 
-                                      this.nextBeeper.Native + TimeSpan.FromDays(1.0) );
+          this.nextBeeper = this.nextBeeper.Native + TimeSpan.FromDays(1.0);
         }
       }
       else {
@@ -217,9 +216,7 @@ namespace MapleXp
           && nextTooLongTaskId != this.jobPad.ActiveTask.TaskId )   // new task
       {
         // select only one time
-        this.nextTooLong = (TpDateTime)( 
-                              jobPad.ActiveTask.StartedOn.Native.AddMinutes( 
-                                                      refSettings.RemindTooLongMins) );
+        this.nextTooLong = jobPad.ActiveTask.StartedOn.Native.AddMinutes( refSettings.RemindTooLongMins );
       }
       else {
         this.nextTooLong = TpDateTime.Null;
@@ -239,9 +236,8 @@ namespace MapleXp
         // The next time counts from the last shown reminder, or from now on a new task. For
         // example, last at 10:00 with a 30-minute interval gives 10:30.
         TpDateTime nFrom = (fNewTask || this.lastEveryMins.IsNull)
-                        ? (TpDateTime)( DateTime.Now ) : this.lastEveryMins;
-        this.nextEveryMins = (TpDateTime)( 
-                                 nFrom.Native.AddMinutes(this.refSettings.RemindEveryMinMins) );
+                        ? DateTime.Now : this.lastEveryMins;
+        this.nextEveryMins = nFrom.Native.AddMinutes(this.refSettings.RemindEveryMinMins);
       }
       else {
         this.nextEveryMins = this.lastEveryMins = TpDateTime.Null;
