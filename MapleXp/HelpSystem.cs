@@ -35,7 +35,7 @@ namespace MapleXp
 
 		LocalizedHelper GetCurrentHelper()
 		{
-			CfgAppLanguage	helpLanguage = MapleXpApp.GetApp().SettingsStat.HelpLanguageGlobEx;
+			CfgAppLanguage	helpLanguage = MapleXpApp.GetApp().SettingsStat.HelpLanguage;
 			LocalizedHelper res = GetHelper(helpLanguage);
 			return res;
 		}

@@ -172,7 +172,7 @@ namespace MapleXp
 
 			_settingsStat = new SettingsStat();
 			_settingsStat.LoadConfiguration();
-			LanguageHelper.SetupLanguage(_settingsStat.AppLanguageGlobEx);
+			LanguageHelper.SetupLanguage(_settingsStat.AppLanguage);
 
 			appDescription = new MapleXpAppDesc();
 			Cedar.ApplicationCore.ApplicationName = appDescription.ApplicationName;

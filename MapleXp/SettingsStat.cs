@@ -429,7 +429,7 @@ namespace MapleXp
         /// <summary>
         /// There is no change event. A new language takes effect only where the value is next read.
         /// </summary>
-        public CfgAppLanguage AppLanguageGlobEx
+        public CfgAppLanguage AppLanguage
         {
             get { return (CfgAppLanguage)_appLanguageEx; }
             set
@@ -442,7 +442,7 @@ namespace MapleXp
             }
         }
 
-        public CfgAppLanguage HelpLanguageGlobEx
+        public CfgAppLanguage HelpLanguage
         {
             get { return (CfgAppLanguage)_helpLanguageEx; }
             set

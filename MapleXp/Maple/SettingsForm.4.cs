@@ -43,8 +43,8 @@ namespace Maple
             // General
             this.chkRestoreEnv.Checked = settStat.RestoreEnvironment;
             this.chkOnlyRestoreDb.Checked = settStat.StartOnlyRestoreLastDb;
-            this.comboLanguage.SelectedIndex = (int)settStat.AppLanguageGlobEx;
-            this.comboLanguageHlp.SelectedIndex = (int)settStat.HelpLanguageGlobEx;
+            this.comboLanguage.SelectedIndex = (int)settStat.AppLanguage;
+            this.comboLanguageHlp.SelectedIndex = (int)settStat.HelpLanguage;
             this.comboDateTimeFormatter.SelectedIndex =
                 LanguageHelper.FindCultureComboSetting(settStat.DateTimeFormatter, this.comboDateTimeFormatter.Items);
             this.chkMaxRecentlyUsedDatabases.Checked = settStat.MaxRecentDatabases > 0;
@@ -133,8 +133,8 @@ namespace Maple
                 // General
                 settStat.RestoreEnvironment = this.chkRestoreEnv.Checked;
                 settStat.StartOnlyRestoreLastDb = this.chkOnlyRestoreDb.Checked;
-                settStat.AppLanguageGlobEx = (CfgAppLanguage)this.comboLanguage.SelectedIndex;
-                settStat.HelpLanguageGlobEx = (CfgAppLanguage)this.comboLanguageHlp.SelectedIndex;
+                settStat.AppLanguage = (CfgAppLanguage)this.comboLanguage.SelectedIndex;
+                settStat.HelpLanguage = (CfgAppLanguage)this.comboLanguageHlp.SelectedIndex;
                 settStat.DateTimeFormatter =
                     LanguageHelper.FindSelectedCultureCode(this.comboDateTimeFormatter.SelectedIndex, this.comboDateTimeFormatter.Items);
                 // The sign tells whether the list is shown, the magnitude how long it is.

@@ -45,7 +45,7 @@ namespace MapleXp.Tests
 			s.RestoreEnvironment = true;								// bool
 			s.DbOpenWarnMinutes = 45;									// int
 			s.FmtStatisticsDayLength = 7;								// ushort
-			s.AppLanguageGlobEx = CfgAppLanguage.Polish;				// enum
+			s.AppLanguage = CfgAppLanguage.Polish;				// enum
 			s.SysTraySupport = CfgSysTraySupport.TrayAlwaysTaskBarMin;
 			s.DateTimeFormatter = "pl-PL";								// string
 			s.RemindTooLateTime = new TimeSpan(22, 30, 0);				// TimeSpan
@@ -57,7 +57,7 @@ namespace MapleXp.Tests
 			Assert.True(r.RestoreEnvironment);
 			Assert.Equal(45, r.DbOpenWarnMinutes);
 			Assert.Equal((ushort)7, r.FmtStatisticsDayLength);
-			Assert.Equal(CfgAppLanguage.Polish, r.AppLanguageGlobEx);
+			Assert.Equal(CfgAppLanguage.Polish, r.AppLanguage);
 			Assert.Equal(CfgSysTraySupport.TrayAlwaysTaskBarMin, r.SysTraySupport);
 			Assert.Equal("pl-PL", r.DateTimeFormatter);
 			Assert.Equal(new TimeSpan(22, 30, 0), r.RemindTooLateTime);
@@ -68,7 +68,7 @@ namespace MapleXp.Tests
 			File.WriteAllText(StatFile(), xml.Replace(">Polish<", ">Klingon<").Replace(">45<", ">many<"));
 			r = new SettingsStat();
 			Assert.False(r.LoadConfiguration());
-			Assert.Equal(CfgAppLanguage.English, r.AppLanguageGlobEx);
+			Assert.Equal(CfgAppLanguage.English, r.AppLanguage);
 			Assert.Equal(0, r.DbOpenWarnMinutes);
 			Assert.Equal("pl-PL", r.DateTimeFormatter);
 
@@ -387,7 +387,7 @@ namespace MapleXp.Tests
 				AppRun.Run(new string[0], app =>
 				{
 					Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
-					app.SettingsStat.AppLanguageGlobEx = CfgAppLanguage.Polish;
+					app.SettingsStat.AppLanguage = CfgAppLanguage.Polish;
 					app.SettingsStat.DateTimeFormatter = "pl-PL";
 				});
 				AppRun.Run(new string[0], app =>
@@ -404,7 +404,7 @@ namespace MapleXp.Tests
 					Assert.Same(DateTimeFormatInfo.CurrentInfo, LanguageHelper.DateTimeFormatProvider());
 					LanguageHelper.SetupDateTimePickers(picker);
 					Assert.Equal(DateTimePickerFormat.Short, picker.Format);
-					app.SettingsStat.AppLanguageGlobEx = CfgAppLanguage.English;
+					app.SettingsStat.AppLanguage = CfgAppLanguage.English;
 				});
 			}
 			finally

@@ -149,7 +149,7 @@ namespace MapleXp.Tests
 				SettingsStat a = new SettingsStat(), b = new SettingsStat();
 				IxBusinessSettings pa = new VxConfiguration(), pb = new VxConfiguration();
 				a.RestoreEnvironment = true; a.StartOnlyRestoreLastDb = true;
-				a.AppLanguageGlobEx = CfgAppLanguage.Polish; a.HelpLanguageGlobEx = CfgAppLanguage.Polish;
+				a.AppLanguage = CfgAppLanguage.Polish; a.HelpLanguage = CfgAppLanguage.Polish;
 				a.DateTimeFormatter = "pl-PL"; a.MaxRecentDatabases = -3;
 				a.WindowJobPadRegular = false; a.HiddenProjVisProjects = true; a.HiddenProjVisTasks = true;
 				a.HiddenProjVisStatistics = true; a.ActivitySingleDayMode = true;
