@@ -47,7 +47,7 @@ namespace MapleXp
 		/// <summary>
 		/// Labels of the running-task notice: "Database:", "Project:" ...
 		/// </summary>
-		internal static string GetStringInt(BusinessLoopbackCode code)
+		internal static string GetLabel(BusinessLoopbackCode code)
 		{
 			return Texts.GetString(code.ToString());
 		}

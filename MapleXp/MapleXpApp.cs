@@ -503,10 +503,10 @@ namespace MapleXp
 				ActivityDurationFormatter fmt = new ActivityDurationFormatter(this.SettingsStat);
 				
 				ShowTaskRunningNotification("MapleXp", GetFormattedString(AppString.DbOpenWarnRunningTask),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairDatabase),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairProject),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairTask),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairDuration),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairDatabase),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairProject),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairTask),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairDuration),
 
 					// Values
 					Path.GetFileName(Business.Name), jobPad.ActiveTask.ProjectName.Native,
