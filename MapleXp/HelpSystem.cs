@@ -35,9 +35,7 @@ namespace MapleXp
 
 		LocalizedHelper GetCurrentHelper()
 		{
-			CfgAppLanguage	helpLanguage = MapleXpApp.GetApp().SettingsStat.HelpLanguage;
-			LocalizedHelper res = GetHelper(helpLanguage);
-			return res;
+			return GetHelper(MapleXpApp.GetApp().SettingsStat.HelpLanguage);
 		}
 
 		LocalizedHelper GetHelper(CfgAppLanguage helpLanguage)
