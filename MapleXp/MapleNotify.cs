@@ -103,7 +103,7 @@ namespace MapleXp
       FreeBusinessObjects();
 
       // -------------------------
-      // Free up some ressources
+      // Free up some resources
       if (iconWorkingOff != null)
       {
         iconWorkingOff.Dispose();

@@ -16,7 +16,7 @@ namespace MapleXp {
     private NewVersionCheckerLog versionCheckerLog = null;
     private Thread workerThread = null;
     
-    #region cto / finit & dispose 
+    #region ctor
 
     internal NewVersionManager(NewVersionDialog nvDialog)
     {

@@ -9,7 +9,7 @@ namespace MapleXp
   using Cedar.Services;
 
   /// <summary>
-  /// Notificaton manager
+  /// Notification manager
   /// </summary>
   public class NotificationManager : QuasiDisposable
   {

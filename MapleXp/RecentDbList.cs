@@ -29,7 +29,7 @@ namespace MapleXp
     private bool hasChanges = false;
     
     // stores the given file names/database names
-    // stores Maxiumum nine recent databases
+    // stores Maximum nine recent databases
     internal RecentDbList()
     {
       _recentList = new StringCollection();

@@ -116,7 +116,7 @@ namespace MapleXp
 			try
 			{	fInReconfigure = true;
 
-				// FameWork Issue: 1) There is no OnShowInTaskbarChanged method in Form class; 
+				// Framework issue: 1) There is no OnShowInTaskbarChanged method in Form class; 
 				// 2) this property takes an effect only at window creation, so any change later will have no meaning.
 				if (controlledForm.ShowInTaskbar != fShowInTaskbar)
 				{	// Mono creates the windows anew, at default places unless placed by hand.
@@ -150,7 +150,7 @@ namespace MapleXp
 			}
 		}
 		
-		// Work around a three-fold FameWork Issue:
+		// Work around a three-fold Framework issue:
 		// 1) When an owned window shows in the taskbar, the .Net FW right-click pops up the context menu of the TB-grip belonging to that window
 		//    instead of that of the window's single owner!
 		// 2) The window does not update the whole owner chain when Icon is changed, only for the top-level owner! Not sure whether this is a bug,

@@ -9,7 +9,7 @@ using MapleXp.Export;
 namespace MapleXp.Export
 {
     // static data within namespace and assembly of this DLL
-    #region resource strings identifiers; string tables; and ErrrorContinue masks
+    #region exported columns
     [Flags()]
     public enum ExportColumns : int
     {
@@ -123,14 +123,14 @@ namespace MapleXp
     /// Enumerates available technical settings for showing in the system tray. Useful with the
     /// ApplicationSettings class. Settings: NoSysTraySupport (not supported); SysTrayOrTaskBar
     /// (declining system tray support); TrayAlwaysNoTaskBar (support in system tray only);
-    /// TrayAlwaysTaskBarMin (support in the system tray and on the minimzed main window);
+    /// TrayAlwaysTaskBarMin (support in the system tray and on the minimized main window);
     /// TrayAlwaysTaskBarAlways (support in the system tray and on both minimized and maximized main window).
     /// </summary>
     public enum CfgSysTraySupport : int
     { NoSysTraySupport, SysTrayOrTaskBar, TrayAlwaysNoTaskBar, TrayAlwaysTaskBarMin, TrayAlwaysTaskBarAlways };
 
     /// <summary>
-    /// Identifies a known language of the applicaiton resources.
+    /// Identifies a known language of the application resources.
     /// </summary>
     public enum CfgAppLanguage : int
     {   English, Polish };
