@@ -18,8 +18,8 @@ namespace MapleXp
     #region My Generated InitializeComponent
 
     /// <summary>
-    /// 设计器支持所需的方法 - 不要使用代码编辑器修改
-    /// 此方法的内容。
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
     /// </summary>
     private void InitializeComponent()
     {

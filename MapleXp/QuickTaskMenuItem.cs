@@ -3,7 +3,7 @@ namespace MapleXp
   using System.Windows.Forms;
 
   /// <summary>
-  /// Extended version of menu item to add task &amp; md
+  /// Extended version of menu item to hold a quick task
   /// </summary>
   public class QuickTaskMenuItem : MenuItem
   {
