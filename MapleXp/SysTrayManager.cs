@@ -29,7 +29,7 @@ namespace MapleXp
 		///        is managed by this instance of SysTrayManager.
 		/// </param>
 		internal void Initialize(Maple.MapleMDI controlledForm, MapleNotify notificationArea, 
-			                     CfgSysTraySupport sts, WinPrivSettingMain fMainSettings)
+			                     CfgSysTraySupport sts, WinPrivSettingMain mainSettings)
 		{ 
 			Dbg.ParameterIsNull(controlledForm, "controlledForm");
 			Dbg.ParameterIsNull(notificationArea, "notificationArea");
@@ -40,11 +40,11 @@ namespace MapleXp
 
 			// Position and size are set before the first Reconfigure so a visible form opens at
 			// the saved place, and Manual keeps Windows from choosing its own position.
-			if (fMainSettings.ValidCore)
-			{	controlledForm.Location = fMainSettings.location;
-				controlledForm.ClientSize = fMainSettings.clientSize;
+			if (mainSettings.ValidCore)
+			{	controlledForm.Location = mainSettings.location;
+				controlledForm.ClientSize = mainSettings.clientSize;
 				controlledForm.StartPosition = FormStartPosition.Manual;
-				if (fMainSettings.state != FormWindowState.Minimized) lastFormState = fMainSettings.state;
+				if (mainSettings.state != FormWindowState.Minimized) lastFormState = mainSettings.state;
 			}
 
 			// Handlers are attached before Reconfigure so that Resize events raised by the state
@@ -57,18 +57,18 @@ namespace MapleXp
 
 			Reconfigure(true);
 
-			if (fMainSettings.ValidCore)
-			{	if (fMainSettings.state != FormWindowState.Normal)
+			if (mainSettings.ValidCore)
+			{	if (mainSettings.state != FormWindowState.Normal)
 				{	// will cause form resizing!   
 					// A Minimized state reaches controlledForm_Resize, which applies
 					// Reconfigure(false) and so the tray-mode hiding rules.
-					controlledForm.WindowState = fMainSettings.state;
+					controlledForm.WindowState = mainSettings.state;
 				}
 				else
 				{	//  The position and size are applied again, because they may be overridden before form appearance
 					//  after the form has been attached as an MDI child.
-					controlledForm.Location = fMainSettings.location;
-					controlledForm.ClientSize = fMainSettings.clientSize;
+					controlledForm.Location = mainSettings.location;
+					controlledForm.ClientSize = mainSettings.clientSize;
 				}
 			}
 		}
