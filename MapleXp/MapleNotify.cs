@@ -72,10 +72,10 @@ namespace MapleXp
       // ---------------------------------
       // Keep references to the two icons 
       // actually required in the system tray
-      iconWorkingOff = new Icon(GetType(), "TryIconStopped.ico");
+      iconWorkingOff = new Icon(GetType(), "TrayIconStopped.ico");
       // Icons are embedded resources resolved relative to this type's namespace. They are kept for
       // the component's lifetime and disposed in Dispose.
-      iconWorkingOn  = new Icon(GetType(), "TryIconStarted.ico");
+      iconWorkingOn  = new Icon(GetType(), "TrayIconStarted.ico");
     }
 
 
@@ -103,7 +103,7 @@ namespace MapleXp
       FreeBusinessObjects();
 
       // -------------------------
-      // Free up some ressources
+      // Free up some resources
       if (iconWorkingOff != null)
       {
         iconWorkingOff.Dispose();
@@ -136,26 +136,26 @@ namespace MapleXp
       trayIcon.Visible = fShow;
     }
 
-    public void ShowBallonWarning(string title, string body)
+    public void ShowBalloonWarning(string title, string body)
     {
-      ShowBallon(title, body, Win32.NiifFlags.Warning);
+      ShowBalloon(title, body, Win32.NiifFlags.Warning);
     }
 
-    public void ShowBallonInformation(string title, string body)
+    public void ShowBalloonInformation(string title, string body)
     {
-      ShowBallon(title, body, Win32.NiifFlags.Info);
+      ShowBalloon(title, body, Win32.NiifFlags.Info);
     }
 
-    public void ShowBallonError(string title, string body)
+    public void ShowBalloonError(string title, string body)
     {
-      ShowBallon(title, body, Win32.NiifFlags.Error);
+      ShowBalloon(title, body, Win32.NiifFlags.Error);
     }
 
 
     // ------------------------------------------
     // The implementation of tooltips and balloons
 
-    private void ShowBallon(string title, string body, Win32.NiifFlags iconType)
+    private void ShowBalloon(string title, string body, Win32.NiifFlags iconType)
     {
       // Attaches the business layer and refreshes the icon and tooltip even while the icon is
       // hidden, so the balloon shows current state.
@@ -172,7 +172,7 @@ namespace MapleXp
 
     private void SetupTrayInfo_IfVisible(bool fClosingBusiness)
     {
-      // Hidden icons are not updated here. ShowIcon and ShowBallon refresh them when they become
+      // Hidden icons are not updated here. ShowIcon and ShowBalloon refresh them when they become
       // relevant.
       if (trayIcon.EffectiveVisibility)
       {
@@ -195,8 +195,8 @@ namespace MapleXp
       string txt = CreateTooltip(forceClosed);
       // The tray tooltip buffer holds at most 127 characters here, so longer text is cut rather
       // than passed through.
-      if (txt.Length > 127) // unmanaged limitation
-        txt = txt.Substring(0, 127);
+      if (txt.Length > SuperNotifyIcon.MaxTooltipLength) // unmanaged limitation
+        txt = txt.Substring(0, SuperNotifyIcon.MaxTooltipLength);
       trayIcon.Tooltip = txt;
       lastRefresh      = Environment.TickCount;
     }
@@ -452,7 +452,7 @@ namespace MapleXp
       // Every child is cast to QuickTaskMenuItem, so the submenu must hold only that type. This is
       // why miNoValidTasks is a QuickTaskMenuItem with a null task, which is then never checked.
       foreach (QuickTaskMenuItem item in 
-        ((MenuItem) trayContextMenu.MenuItems[StartMenuItemIndex]).MenuItems)
+        trayContextMenu.MenuItems[StartMenuItemIndex].MenuItems)
       {
         // With no running task the id is null, so every item is unchecked.
         item.Checked = ((idCurrentTask.IsValid)

@@ -172,7 +172,7 @@ namespace MapleXp
 
 			_settingsStat = new SettingsStat();
 			_settingsStat.LoadConfiguration();
-			LanguageHelper.SetupLanguage(_settingsStat.AppLanguageGlobEx);
+			LanguageHelper.SetupLanguage(_settingsStat.AppLanguage);
 
 			appDescription = new MapleXpAppDesc();
 			Cedar.ApplicationCore.ApplicationName = appDescription.ApplicationName;
@@ -503,10 +503,10 @@ namespace MapleXp
 				ActivityDurationFormatter fmt = new ActivityDurationFormatter(this.SettingsStat);
 				
 				ShowTaskRunningNotification("MapleXp", GetFormattedString(AppString.DbOpenWarnRunningTask),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairDatabase),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairProject),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairTask),
-					BusinessLoopbackObject.GetStringInt(BusinessLoopbackObject.BusinessLoopbackCode.PairDuration),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairDatabase),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairProject),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairTask),
+					BusinessLoopbackObject.GetLabel(BusinessLoopbackObject.BusinessLoopbackCode.PairDuration),
 
 					// Values
 					Path.GetFileName(Business.Name), jobPad.ActiveTask.ProjectName.Native,
@@ -527,7 +527,7 @@ namespace MapleXp
 				longBody.AppendFormat("\n\n{0} {1}", group1, value1);
 				longBody.AppendFormat("\n{0} {1} • {2}", group3, value2, value3);
 				longBody.AppendFormat("\n{0} {1}", group4, value4);
-				sysTrayNtf.ShowBallonWarning(title, longBody.ToString());
+				sysTrayNtf.ShowBalloonWarning(title, longBody.ToString());
 			}
 			else
 			{

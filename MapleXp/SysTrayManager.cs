@@ -29,7 +29,7 @@ namespace MapleXp
 		///        is managed by this instance of SysTrayManager.
 		/// </param>
 		internal void Initialize(Maple.MapleMDI controlledForm, MapleNotify notificationArea, 
-			                     CfgSysTraySupport sts, WinPrivSettingMain fMainSettings)
+			                     CfgSysTraySupport sts, WinPrivSettingMain mainSettings)
 		{ 
 			Dbg.ParameterIsNull(controlledForm, "controlledForm");
 			Dbg.ParameterIsNull(notificationArea, "notificationArea");
@@ -40,11 +40,11 @@ namespace MapleXp
 
 			// Position and size are set before the first Reconfigure so a visible form opens at
 			// the saved place, and Manual keeps Windows from choosing its own position.
-			if (fMainSettings.ValidCore)
-			{	controlledForm.Location = fMainSettings.location;
-				controlledForm.ClientSize = fMainSettings.clientSize;
+			if (mainSettings.ValidCore)
+			{	controlledForm.Location = mainSettings.location;
+				controlledForm.ClientSize = mainSettings.clientSize;
 				controlledForm.StartPosition = FormStartPosition.Manual;
-				if (fMainSettings.state != FormWindowState.Minimized) lastFormState = fMainSettings.state;
+				if (mainSettings.state != FormWindowState.Minimized) lastFormState = mainSettings.state;
 			}
 
 			// Handlers are attached before Reconfigure so that Resize events raised by the state
@@ -57,18 +57,18 @@ namespace MapleXp
 
 			Reconfigure(true);
 
-			if (fMainSettings.ValidCore)
-			{	if (fMainSettings.state != FormWindowState.Normal)
+			if (mainSettings.ValidCore)
+			{	if (mainSettings.state != FormWindowState.Normal)
 				{	// will cause form resizing!   
 					// A Minimized state reaches controlledForm_Resize, which applies
 					// Reconfigure(false) and so the tray-mode hiding rules.
-					controlledForm.WindowState = fMainSettings.state;
+					controlledForm.WindowState = mainSettings.state;
 				}
 				else
 				{	//  The position and size are applied again, because they may be overridden before form appearance
 					//  after the form has been attached as an MDI child.
-					controlledForm.Location = fMainSettings.location;
-					controlledForm.ClientSize = fMainSettings.clientSize;
+					controlledForm.Location = mainSettings.location;
+					controlledForm.ClientSize = mainSettings.clientSize;
 				}
 			}
 		}
@@ -116,7 +116,7 @@ namespace MapleXp
 			try
 			{	fInReconfigure = true;
 
-				// FameWork Issue: 1) There is no OnShowInTaskbarChanged method in Form class; 
+				// Framework issue: 1) There is no OnShowInTaskbarChanged method in Form class; 
 				// 2) this property takes an effect only at window creation, so any change later will have no meaning.
 				if (controlledForm.ShowInTaskbar != fShowInTaskbar)
 				{	// Mono creates the windows anew, at default places unless placed by hand.
@@ -150,7 +150,7 @@ namespace MapleXp
 			}
 		}
 		
-		// Work around a three-fold FameWork Issue:
+		// Work around a three-fold Framework issue:
 		// 1) When an owned window shows in the taskbar, the .Net FW right-click pops up the context menu of the TB-grip belonging to that window
 		//    instead of that of the window's single owner!
 		// 2) The window does not update the whole owner chain when Icon is changed, only for the top-level owner! Not sure whether this is a bug,
