@@ -64,7 +64,7 @@ namespace Cedar
 		/// Failure caused by an exception an operation did not handle; the notifier shows the
 		/// general failure text and the exception message.
 		/// </summary>
-		public static INotification GetInstanceOfUnhandedOperEx(Exception exception)
+		public static INotification GetInstanceOfUnhandledOperEx(Exception exception)
 		{
 			return new Notification(NotificationType.OperationFailure, null, exception);
 		}

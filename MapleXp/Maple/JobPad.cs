@@ -161,7 +161,7 @@ namespace Maple
 			}
 			catch (Exception ex)
 			{
-				ApplicationCore.GetProviderOfNotification().Notify(Notification.GetInstanceOfUnhandedOperEx(ex));
+				ApplicationCore.GetProviderOfNotification().Notify(Notification.GetInstanceOfUnhandledOperEx(ex));
 			}
 			button.Pushed = IsVisible;
 		}

@@ -250,7 +250,7 @@ namespace Maple
 			{
 				// Ups
 				//
-				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandedOperEx(ex));
+				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandledOperEx(ex));
 
 				// not Ok
 				//
@@ -274,7 +274,7 @@ namespace Maple
 			{
 				// Ups
 				//
-				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandedOperEx(ex));
+				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandledOperEx(ex));
 
 				// not Ok
 				//
@@ -298,7 +298,7 @@ namespace Maple
 			{
 				// Ups
 				//
-				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandedOperEx(ex));
+				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandledOperEx(ex));
 
 				// not Ok
 				//
@@ -322,7 +322,7 @@ namespace Maple
 			{
 				// Ups
 				//
-				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandedOperEx(ex));
+				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandledOperEx(ex));
 
 				// not Ok
 				//
@@ -429,7 +429,7 @@ namespace Maple
 
 			if (caught != null)
 			{
-				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandedOperEx(caught));
+				Cedar.ApplicationCore.GetProviderOfNotification().Notify(Cedar.Notification.GetInstanceOfUnhandledOperEx(caught));
 			}
 		}
 

@@ -105,7 +105,7 @@ namespace MapleXp.Tests
 		{
 			RecordingNotifier notifier = RecordingNotifier.Install();
 
-			notifier.Notify(Notification.GetInstanceOfUnhandedOperEx(new Exception("disk full")));
+			notifier.Notify(Notification.GetInstanceOfUnhandledOperEx(new Exception("disk full")));
 			notifier.Notify(Notification.GetInstanceOfFailure("Project name is taken."));
 			notifier.Notify(Notification.GetInstanceOfUnhandledAppEx(new Exception("bug")));
 
