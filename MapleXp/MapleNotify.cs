@@ -161,7 +161,7 @@ namespace MapleXp
       // hidden, so the balloon shows current state.
       ActivateBusinessLayer();
       SetupTrayInfo_Always();
-      trayIcon.QueueBaloon(title, body, iconType);
+      trayIcon.QueueBalloon(title, body, iconType);
     }
 
     private void SetupTrayInfo_Always()

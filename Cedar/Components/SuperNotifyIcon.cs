@@ -337,7 +337,7 @@ namespace Cedar.Components
 
             // manage balloons
             --numberOfBalloons;
-            // The count drops before the next queued balloon is taken, so QueueBaloon sees zero
+            // The count drops before the next queued balloon is taken, so QueueBalloon sees zero
             // and shows it at once.
             RequeueBalloons();
 
@@ -470,7 +470,7 @@ namespace Cedar.Components
         /// Shows the balloon at once when none is counted, otherwise queues it; title and body must
         /// be non-null because queued entries copy them.
         /// </summary>
-        public void QueueBaloon(string title, string body, NiifFlags iconType)
+        public void QueueBalloon(string title, string body, NiifFlags iconType)
         {
             Dbg.ParameterIsVoidString(title, "title");
             Dbg.ParameterIsVoidString(body, "body");
@@ -619,7 +619,7 @@ namespace Cedar.Components
             return nid;
         }
         #endregion
-        #region Baloon Queue
+        #region Balloon Queue
 
         private void BalloonQueue(string title, string body, NiifFlags iconType)
         {
@@ -633,7 +633,7 @@ namespace Cedar.Components
             NiifFlags iconType;
             if (balloonQueue.Remove(out title, out body, out iconType))
             {
-                QueueBaloon(title, body, iconType);
+                QueueBalloon(title, body, iconType);
             }
         }
 

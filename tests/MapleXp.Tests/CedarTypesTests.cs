@@ -117,7 +117,7 @@ namespace MapleXp.Tests
 			icon.Icon = System.Drawing.SystemIcons.Application;
 			icon.Tooltip = "MapleXp";
 			icon.Visible = true;
-			icon.QueueBaloon("Task", "Running too long", Cedar.Win32.NiifFlags.Warning);
+			icon.QueueBalloon("Task", "Running too long", Cedar.Win32.NiifFlags.Warning);
 
 			Assert.True(icon.EffectiveVisibility);
 			Assert.ThrowsAny<CedarException>(() => icon.Tooltip = new string('x', 128));

@@ -246,16 +246,16 @@ namespace MapleXp.Tests
 			using (SuperNotifyIcon icon = new SuperNotifyIcon())
 			{
 				icon.Icon = SystemIcons.Application;
-				icon.QueueBaloon("A", "a", NiifFlags.Info);
+				icon.QueueBalloon("A", "a", NiifFlags.Info);
 				object[] timeout = { Message.Create(IntPtr.Zero, 0x8000, IntPtr.Zero, (IntPtr)0x404) };	// NIN_BALLOONTIMEOUT
 				typeof(SuperNotifyIcon).GetMethod("HandleWndProc", Any).Invoke(icon, timeout);
-				icon.QueueBaloon("B", "b", NiifFlags.Info);
+				icon.QueueBalloon("B", "b", NiifFlags.Info);
 				Timer fallback = AppRun.Field<Timer>(icon, "balloonTimer");
 				if (fallback != null && fallback.Enabled)			// 25 s pass before the shell reports B
 					typeof(SuperNotifyIcon).GetMethod("balloonTimer_Tick", Any).Invoke(icon, new object[] { null, EventArgs.Empty });
 				typeof(SuperNotifyIcon).GetMethod("HandleWndProc", Any).Invoke(icon, timeout);
-				icon.QueueBaloon("C", "c", NiifFlags.Info);
-				icon.QueueBaloon("D", "d", NiifFlags.Info);
+				icon.QueueBalloon("C", "c", NiifFlags.Info);
+				icon.QueueBalloon("D", "d", NiifFlags.Info);
 				Assert.True(icon.EffectiveVisibility);
 				object queue = AppRun.Field<object>(icon, "balloonQueue");
 				object[] entry = new object[3];
