@@ -29,9 +29,12 @@ namespace MapleXp.Tests
 			timer.Tick += delegate
 			{
 				if (queue.Count == 0) { timer.Stop(); return; }
+				// Main pumps messages before the program and its main window are up.
+				MapleXpApp app = MapleXpApp.GetApp();
+				if (app == null || app.MainForm == null || !app.MainForm.Visible) return;
 				Action step = queue.Dequeue();
 				// Posted, so that the tick ends at once and the timer goes on inside a modal loop.
-				MapleXpApp.GetApp().MainForm.BeginInvoke((MethodInvoker)delegate
+				app.MainForm.BeginInvoke((MethodInvoker)delegate
 				{
 					try { step(); }
 					catch (Exception e)
